@@ -1,0 +1,30 @@
+using System.Net;
+
+namespace prirofen
+{
+/// <summary>
+/// Wraps one download so that it can run on its own thread while the caller polls for progress.
+/// </summary>
+class DownloadThread
+{
+	string url = "";
+	string outfile = "";
+
+	// Constructor of the class  
+	public DownloadThread (string url, string outfile)
+	{
+		this.url = url;
+		this.outfile = outfile;
+	}
+
+	// This thread gets the data file   
+	public void Thread1()
+	{ 
+		using (var client = new WebClient()) {
+			// Writes straight to outfile as bytes arrive, which is what lets the caller read the
+			// partial length.
+			client.DownloadFile(url, outfile);
+		}   
+	}   
+}
+}

@@ -1,0 +1,13 @@
+namespace prirofen
+{
+    /// <summary>
+    /// Generic query state initializer
+    /// </summary>
+    public class InitializationState : WICQueryState
+    {
+        public InitializationState() : base()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace prirofen
+{
+    /// <summary>
+    /// Uses the base Corpus behaviour unchanged; it has no overrides.
+    /// </summary>
+    class NormalCorpus : Corpus
+    {
+        public NormalCorpus() { }
+    }
+}
