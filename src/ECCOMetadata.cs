@@ -20,8 +20,8 @@ namespace prirofen
             Identifier = parts[0];
             Year = parts[1];
             IndexedId = parts[2];
-            Author = MetadataHelpers.Clean(parts[3]);
-            Title = MetadataHelpers.Clean(parts[4]);
+            Author = MetadataBase.Clean(parts[3]);
+            Title = MetadataBase.Clean(parts[4]);
             Collection = parts[5];
             ImprintFull = parts[6];
             CurrentVolume = parts[7];

@@ -28,8 +28,8 @@ class EEBOMetadata : MetadataBase, IMetadata
 		Identifier = components[0];
 		Year = components[1];
 		IndexedId = components[2];
-		Author = MetadataHelpers.Clean(components[3]);
-		Title = MetadataHelpers.Clean(components[4]);
+		Author = MetadataBase.Clean(components[3]);
+		Title = MetadataBase.Clean(components[4]);
 
 		// The sixth field is optional and defaults to empty so that ToString never meets a null.
 		if (components.Length > 5) Terms = components[5];

@@ -26,8 +26,8 @@ namespace prirofen
             this.Identifier =       fields[0];
             this.Year =             fields[1];
             this.IndexedId =        fields[2];
-            this.Author =           MetadataHelpers.Clean(fields[3]);
-            this.Title =            MetadataHelpers.Clean(fields[4]);
+            this.Author =           MetadataBase.Clean(fields[3]);
+            this.Title =            MetadataBase.Clean(fields[4]);
             this.LangId =           fields[5];
             this.NumVols =          fields[6];
             this.NumPages =         fields[7];
@@ -84,8 +84,8 @@ namespace prirofen
             this.Identifier = fields[0];
             this.Year = fields[1];
             this.IndexedId = fields[2];
-            this.Author = MetadataHelpers.Clean(fields[3]);
-            this.Title = MetadataHelpers.Clean(fields[4]);
+            this.Author = MetadataBase.Clean(fields[3]);
+            this.Title = MetadataBase.Clean(fields[4]);
         }
 
         public string ToString(string delimiter)

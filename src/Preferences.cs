@@ -76,7 +76,7 @@ namespace prirofen
         /// <summary>
         /// A value stored in the file wins over the default. A key found in neither throws.
         /// </summary>
-        private string GetPreference(string key)
+        internal string GetPreference(string key)
         {
             if (preferences.ContainsKey(key))
             {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using prirofen.Properties;
 using System.Windows.Forms;
 
 namespace prirofen

@@ -1,0 +1,230 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace prirofen
+{
+    /// <summary>
+    /// The main window: query controls, the list boxes side by side, the output box that compares
+    /// them and a status box. Handlers stay thin; each calls an internal method that returns the
+    /// text of any message instead of showing it.
+    /// </summary>
+    public partial class MainForm : Form, IFeedbackWindow
+    {
+        private Preferences preferences;
+        private OutputSortField outputSort = new OutputSortField();
+        internal List<TextBox> txtLexisLists = new List<TextBox>();
+        internal int shownListCount = 2;
+        internal TextBox activeList;
+        private HashSet<string> wordSuggestions = new HashSet<string>();
+        /// <summary>
+        /// True while the program itself writes a list box, so the write is not taken for typing.
+        /// </summary>
+        private bool fillingList = false;
+        /// <summary>
+        /// True while the year lists are refilled, so their events do not set bounds half-way.
+        /// </summary>
+        private bool fillingYears = false;
+
+        public MainForm()
+        {
+            InitializeComponent();
+            for (int i = 0; i < Globals.MaxLists; i++)
+            {
+                var box = new TextBox();
+                box.Name = "txtLexisList" + (i + 1);
+                box.Multiline = true;
+                box.ScrollBars = ScrollBars.Both;
+                box.WordWrap = false;
+                box.Font = new Font(FontFamily.GenericMonospace, 9F);
+                box.BackColor = Globals.ManualListColor;
+                box.Enter += txtLexisList_Enter;
+                box.Click += txtLexisList_Enter;
+                box.TextChanged += txtLexisList_TextChanged;
+                pnlLists.Controls.Add(box);
+                txtLexisLists.Add(box);
+            }
+            activeList = txtLexisLists[0];
+            txtOutput.Font = new Font(FontFamily.GenericMonospace, 9F);
+            cboInterpretation.SelectedIndex = 0;
+            cboMeasure.SelectedIndex = 0;
+            cboStat.SelectedIndex = 0;
+            LayoutLists();
+        }
+
+        private void MainForm_Load(object sender, EventArgs e)
+        {
+            var iniForm = new IniForm();
+            iniForm.ShowDialog();
+            string error = LoadCorpora(iniForm.SelectedFile);
+            if (error != null) MessageBox.Show(error);
+        }
+
+        /// <summary>
+        /// Loads the corpora of the chosen settings file and the preferences, and fills the corpus
+        /// list. Returns the preferences' load error, or null.
+        /// </summary>
+        internal string LoadCorpora(string iniFile)
+        {
+            var loadingForm = new LoadingForm();
+            loadingForm.Show();
+            Globals.corpora = new Corpora(loadingForm, Globals.DependencyDir, iniFile);
+            loadingForm.CloseCleanly();
+
+            preferences = new Preferences();
+            string error;
+            preferences.Load(out error);
+            Directory.CreateDirectory(Globals.DependencyDir + "temp/");
+            Globals.tempDir = Globals.GetTempDir();
+            Directory.CreateDirectory(Globals.tempDir);
+            Corpus.WebDirectory = preferences.GetPreference("webDirectory");
+            pnlAdditional.Visible = preferences.GetBoolPreference("showAdditionalControls");
+
+            cboCorpus.Items.Clear();
+            foreach (var corpus in Globals.corpora.Values)
+            {
+                if (!(corpus is Subcorpus)) cboCorpus.Items.Add(corpus.Name);
+            }
+            cboCorpus.SelectedIndex = 0;
+            return error;
+        }
+
+        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (Globals.clearCacheOnClose) Idx.DeleteAllDownloadDirs();
+        }
+
+        #region Query controls
+        private void cboCorpus_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            var corpus = Globals.corpora[(string)cboCorpus.SelectedItem];
+            bool isSuper = corpus is Supercorpus;
+            lblYears.Visible = cboStartYear.Visible = cboEndYear.Visible = isSuper;
+            if (isSuper)
+            {
+                fillingYears = true;
+                cboStartYear.Items.Clear();
+                cboEndYear.Items.Clear();
+                foreach (var subcorpus in ((Supercorpus)corpus).Subcorpora)
+                {
+                    cboStartYear.Items.Add(subcorpus.GetLastPartOfName());
+                    cboEndYear.Items.Add(subcorpus.GetLastPartOfName());
+                }
+                cboStartYear.SelectedIndex = 0;
+                cboEndYear.SelectedIndex = cboEndYear.Items.Count - 1;
+                fillingYears = false;
+                SetYears();
+            }
+            else
+            {
+                Globals.corpora.SetCurrentCorpus(corpus.Name);
+            }
+
+            Globals.vocab = corpus.GetVocab();
+            UpdateWordSuggestions();
+            lblDistance.Text = corpus.UsesSlidingWindow ? "Distance" : "Window size";
+            cboDistance.Items.Clear();
+            foreach (int distance in corpus.Distances) cboDistance.Items.Add(distance);
+            cboDistance.SelectedIndex = 0;
+        }
+
+        private void cboYear_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (!fillingYears) SetYears();
+        }
+
+        private void SetYears()
+        {
+            Globals.corpora.SetCurrentCorpus((string)cboCorpus.SelectedItem, cboStartYear.SelectedIndex, cboEndYear.SelectedIndex,
+                int.Parse((string)cboStartYear.SelectedItem), int.Parse((string)cboEndYear.SelectedItem));
+        }
+
+        /// <summary>
+        /// The words that may be asked for: the vocabulary, and the rare words while
+        /// "includeSpecialRequests" is on.
+        /// </summary>
+        private void UpdateWordSuggestions()
+        {
+            var corpus = Globals.corpora.GetCurrentCorpus();
+            var words = Globals.vocab.ToList();
+            if (preferences.GetBoolPreference("includeSpecialRequests"))
+                words.AddRange(corpus.ExtraFreqs.Select(x => x.Key));
+            wordSuggestions = new HashSet<string>(words);
+            cboWord.Items.Clear();
+            cboWord.Items.AddRange(words.ToArray());
+        }
+        #endregion
+
+        #region Lists
+        private void txtLexisList_Enter(object sender, EventArgs e)
+        {
+            activeList = (TextBox)sender;
+        }
+
+        private void txtLexisList_TextChanged(object sender, EventArgs e)
+        {
+            if (!fillingList)
+            {
+                ((TextBox)sender).Tag = null;
+                ((TextBox)sender).BackColor = Globals.ManualListColor;
+            }
+        }
+
+        private void cmdAddList_Click(object sender, EventArgs e)
+        {
+            SetShownListCount(shownListCount + 1);
+        }
+
+        private void cmdRemoveList_Click(object sender, EventArgs e)
+        {
+            SetShownListCount(shownListCount - 1);
+        }
+
+        internal void SetShownListCount(int count)
+        {
+            shownListCount = Math.Max(1, Math.Min(Globals.MaxLists, count));
+            if (txtLexisLists.IndexOf(activeList) >= shownListCount) activeList = txtLexisLists[0];
+            LayoutLists();
+        }
+
+        private void pnlLists_Resize(object sender, EventArgs e)
+        {
+            LayoutLists();
+        }
+
+        /// <summary>
+        /// The shown boxes share the panel's width, left to right; the others are hidden.
+        /// </summary>
+        private void LayoutLists()
+        {
+            int width = pnlLists.ClientSize.Width / shownListCount;
+            for (int i = 0; i < txtLexisLists.Count; i++)
+            {
+                txtLexisLists[i].Visible = i < shownListCount;
+                txtLexisLists[i].SetBounds(i * width, 0, width, pnlLists.ClientSize.Height);
+            }
+        }
+        #endregion
+
+        #region IFeedbackWindow
+        public void Output(string message, bool doEvents = false)
+        {
+            txtStatus.AppendText(message);
+            if (doEvents) Application.DoEvents();
+        }
+
+        public void ShowWaitCursor()
+        {
+            Cursor = Cursors.WaitCursor;
+        }
+
+        public void ShowDefaultCursor()
+        {
+            Cursor = Cursors.Default;
+        }
+        #endregion
+    }
+}
