@@ -17,6 +17,8 @@ namespace prirofen
         internal static Lexis FromText(string text, Corpora corpora, out string error)
         {
             error = null;
+            // Boxes under Mono end lines with "\n" alone; the parsing below expects "\r\n".
+            text = text.Replace("\r\n", "\n").Replace("\n", "\r\n");
             if (text.StartsWith("No results"))
             {
                 var list = new LexList(corpora);

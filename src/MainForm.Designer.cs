@@ -32,8 +32,14 @@ namespace prirofen
             this.lblThreshold = new System.Windows.Forms.Label();
             this.txtThreshold = new System.Windows.Forms.TextBox();
             this.cboInterpretation = new System.Windows.Forms.ComboBox();
+            this.cmdGetList = new System.Windows.Forms.Button();
             this.cmdAddList = new System.Windows.Forms.Button();
             this.cmdRemoveList = new System.Windows.Forms.Button();
+            this.lblSortLists = new System.Windows.Forms.Label();
+            this.cboSortLists = new System.Windows.Forms.ComboBox();
+            this.lblOutputSort = new System.Windows.Forms.Label();
+            this.cboOutputSort = new System.Windows.Forms.ComboBox();
+            this.cmdLexicon = new System.Windows.Forms.Button();
             this.lblAdditional = new System.Windows.Forms.Label();
             this.cboMeasure = new System.Windows.Forms.ComboBox();
             this.lblSmoothing = new System.Windows.Forms.Label();
@@ -109,6 +115,7 @@ namespace prirofen
             this.cboWord.Name = "cboWord";
             this.cboWord.Size = new System.Drawing.Size(170, 24);
             this.cboWord.TabIndex = 6;
+            this.cboWord.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cboWord_KeyDown);
             // 
             // lblDistance
             // 
@@ -153,12 +160,22 @@ namespace prirofen
             this.cboInterpretation.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboInterpretation.Items.AddRange(new object[] { "Threshold", "Rank", "Automatic" });
             // 
+            // cmdGetList
+            // 
+            this.cmdGetList.Location = new System.Drawing.Point(688, 38);
+            this.cmdGetList.Name = "cmdGetList";
+            this.cmdGetList.Size = new System.Drawing.Size(90, 28);
+            this.cmdGetList.TabIndex = 12;
+            this.cmdGetList.Text = "Get list";
+            this.cmdGetList.UseVisualStyleBackColor = true;
+            this.cmdGetList.Click += new System.EventHandler(this.cmdGetList_Click);
+            // 
             // cmdAddList
             // 
             this.cmdAddList.Location = new System.Drawing.Point(8, 72);
             this.cmdAddList.Name = "cmdAddList";
             this.cmdAddList.Size = new System.Drawing.Size(32, 28);
-            this.cmdAddList.TabIndex = 12;
+            this.cmdAddList.TabIndex = 13;
             this.cmdAddList.Text = "+";
             this.cmdAddList.UseVisualStyleBackColor = true;
             this.cmdAddList.Click += new System.EventHandler(this.cmdAddList_Click);
@@ -168,10 +185,57 @@ namespace prirofen
             this.cmdRemoveList.Location = new System.Drawing.Point(44, 72);
             this.cmdRemoveList.Name = "cmdRemoveList";
             this.cmdRemoveList.Size = new System.Drawing.Size(32, 28);
-            this.cmdRemoveList.TabIndex = 13;
+            this.cmdRemoveList.TabIndex = 14;
             this.cmdRemoveList.Text = "-";
             this.cmdRemoveList.UseVisualStyleBackColor = true;
             this.cmdRemoveList.Click += new System.EventHandler(this.cmdRemoveList_Click);
+            // 
+            // lblSortLists
+            // 
+            this.lblSortLists.AutoSize = true;
+            this.lblSortLists.Location = new System.Drawing.Point(90, 77);
+            this.lblSortLists.Name = "lblSortLists";
+            this.lblSortLists.Size = new System.Drawing.Size(85, 17);
+            this.lblSortLists.TabIndex = 15;
+            this.lblSortLists.Text = "Sort lists by";
+            // 
+            // cboSortLists
+            // 
+            this.cboSortLists.Location = new System.Drawing.Point(178, 74);
+            this.cboSortLists.Name = "cboSortLists";
+            this.cboSortLists.Size = new System.Drawing.Size(130, 24);
+            this.cboSortLists.TabIndex = 16;
+            this.cboSortLists.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboSortLists.Items.AddRange(new object[] { "Measure", "Frequency", "Co-occurrences" });
+            this.cboSortLists.SelectedIndexChanged += new System.EventHandler(this.cboSortLists_SelectedIndexChanged);
+            // 
+            // lblOutputSort
+            // 
+            this.lblOutputSort.AutoSize = true;
+            this.lblOutputSort.Location = new System.Drawing.Point(318, 77);
+            this.lblOutputSort.Name = "lblOutputSort";
+            this.lblOutputSort.Size = new System.Drawing.Size(100, 17);
+            this.lblOutputSort.TabIndex = 17;
+            this.lblOutputSort.Text = "Sort output by";
+            // 
+            // cboOutputSort
+            // 
+            this.cboOutputSort.Location = new System.Drawing.Point(420, 74);
+            this.cboOutputSort.Name = "cboOutputSort";
+            this.cboOutputSort.Size = new System.Drawing.Size(100, 24);
+            this.cboOutputSort.TabIndex = 18;
+            this.cboOutputSort.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboOutputSort.SelectedIndexChanged += new System.EventHandler(this.cboOutputSort_SelectedIndexChanged);
+            // 
+            // cmdLexicon
+            // 
+            this.cmdLexicon.Location = new System.Drawing.Point(530, 72);
+            this.cmdLexicon.Name = "cmdLexicon";
+            this.cmdLexicon.Size = new System.Drawing.Size(90, 28);
+            this.cmdLexicon.TabIndex = 19;
+            this.cmdLexicon.Text = "Lexicon";
+            this.cmdLexicon.UseVisualStyleBackColor = true;
+            this.cmdLexicon.Click += new System.EventHandler(this.cmdLexicon_Click);
             // 
             // lblAdditional
             // 
@@ -179,7 +243,7 @@ namespace prirofen
             this.lblAdditional.Location = new System.Drawing.Point(8, 9);
             this.lblAdditional.Name = "lblAdditional";
             this.lblAdditional.Size = new System.Drawing.Size(60, 17);
-            this.lblAdditional.TabIndex = 14;
+            this.lblAdditional.TabIndex = 20;
             this.lblAdditional.Text = "Measure";
             // 
             // cboMeasure
@@ -187,7 +251,7 @@ namespace prirofen
             this.cboMeasure.Location = new System.Drawing.Point(72, 6);
             this.cboMeasure.Name = "cboMeasure";
             this.cboMeasure.Size = new System.Drawing.Size(190, 24);
-            this.cboMeasure.TabIndex = 15;
+            this.cboMeasure.TabIndex = 21;
             this.cboMeasure.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboMeasure.Items.AddRange(new object[] { "dpf", "ig", "ig2", "conditional probability", "ochiai", "modified ochiai", "modified ochiai asym", "modified ochiai / 2000", "modified ochiai asym / 200", "pmi", "log smoothed dpf", "smoothed dpf" });
             // 
@@ -197,7 +261,7 @@ namespace prirofen
             this.lblSmoothing.Location = new System.Drawing.Point(272, 9);
             this.lblSmoothing.Name = "lblSmoothing";
             this.lblSmoothing.Size = new System.Drawing.Size(75, 17);
-            this.lblSmoothing.TabIndex = 16;
+            this.lblSmoothing.TabIndex = 22;
             this.lblSmoothing.Text = "Smoothing";
             // 
             // txtSmoothing
@@ -205,7 +269,7 @@ namespace prirofen
             this.txtSmoothing.Location = new System.Drawing.Point(350, 6);
             this.txtSmoothing.Name = "txtSmoothing";
             this.txtSmoothing.Size = new System.Drawing.Size(50, 22);
-            this.txtSmoothing.TabIndex = 17;
+            this.txtSmoothing.TabIndex = 23;
             this.txtSmoothing.Text = "0.5";
             // 
             // lblStat
@@ -214,7 +278,7 @@ namespace prirofen
             this.lblStat.Location = new System.Drawing.Point(410, 9);
             this.lblStat.Name = "lblStat";
             this.lblStat.Size = new System.Drawing.Size(65, 17);
-            this.lblStat.TabIndex = 18;
+            this.lblStat.TabIndex = 24;
             this.lblStat.Text = "Summary";
             // 
             // cboStat
@@ -222,7 +286,7 @@ namespace prirofen
             this.cboStat.Location = new System.Drawing.Point(478, 6);
             this.cboStat.Name = "cboStat";
             this.cboStat.Size = new System.Drawing.Size(110, 24);
-            this.cboStat.TabIndex = 19;
+            this.cboStat.TabIndex = 25;
             this.cboStat.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboStat.Items.AddRange(new object[] { "SetSize", "Median", "SumOverFreq" });
             // 
@@ -232,7 +296,7 @@ namespace prirofen
             this.lblCoocs.Location = new System.Drawing.Point(598, 9);
             this.lblCoocs.Name = "lblCoocs";
             this.lblCoocs.Size = new System.Drawing.Size(110, 17);
-            this.lblCoocs.TabIndex = 20;
+            this.lblCoocs.TabIndex = 26;
             this.lblCoocs.Text = "Co-occurrences";
             // 
             // txtMinCoocs
@@ -240,7 +304,7 @@ namespace prirofen
             this.txtMinCoocs.Location = new System.Drawing.Point(710, 6);
             this.txtMinCoocs.Name = "txtMinCoocs";
             this.txtMinCoocs.Size = new System.Drawing.Size(60, 22);
-            this.txtMinCoocs.TabIndex = 21;
+            this.txtMinCoocs.TabIndex = 27;
             this.txtMinCoocs.Text = "1";
             // 
             // lblCoocsTo
@@ -249,7 +313,7 @@ namespace prirofen
             this.lblCoocsTo.Location = new System.Drawing.Point(774, 9);
             this.lblCoocsTo.Name = "lblCoocsTo";
             this.lblCoocsTo.Size = new System.Drawing.Size(20, 17);
-            this.lblCoocsTo.TabIndex = 22;
+            this.lblCoocsTo.TabIndex = 28;
             this.lblCoocsTo.Text = "to";
             // 
             // txtMaxCoocs
@@ -257,7 +321,7 @@ namespace prirofen
             this.txtMaxCoocs.Location = new System.Drawing.Point(798, 6);
             this.txtMaxCoocs.Name = "txtMaxCoocs";
             this.txtMaxCoocs.Size = new System.Drawing.Size(90, 22);
-            this.txtMaxCoocs.TabIndex = 23;
+            this.txtMaxCoocs.TabIndex = 29;
             this.txtMaxCoocs.Text = "1000000000";
             // 
             // pnlQuery
@@ -274,8 +338,14 @@ namespace prirofen
             this.pnlQuery.Controls.Add(this.lblThreshold);
             this.pnlQuery.Controls.Add(this.txtThreshold);
             this.pnlQuery.Controls.Add(this.cboInterpretation);
+            this.pnlQuery.Controls.Add(this.cmdGetList);
             this.pnlQuery.Controls.Add(this.cmdAddList);
             this.pnlQuery.Controls.Add(this.cmdRemoveList);
+            this.pnlQuery.Controls.Add(this.lblSortLists);
+            this.pnlQuery.Controls.Add(this.cboSortLists);
+            this.pnlQuery.Controls.Add(this.lblOutputSort);
+            this.pnlQuery.Controls.Add(this.cboOutputSort);
+            this.pnlQuery.Controls.Add(this.cmdLexicon);
             this.pnlQuery.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlQuery.Name = "pnlQuery";
             this.pnlQuery.Size = new System.Drawing.Size(1000, 104);
@@ -362,8 +432,14 @@ namespace prirofen
         internal System.Windows.Forms.Label lblThreshold;
         internal System.Windows.Forms.TextBox txtThreshold;
         internal System.Windows.Forms.ComboBox cboInterpretation;
+        internal System.Windows.Forms.Button cmdGetList;
         internal System.Windows.Forms.Button cmdAddList;
         internal System.Windows.Forms.Button cmdRemoveList;
+        internal System.Windows.Forms.Label lblSortLists;
+        internal System.Windows.Forms.ComboBox cboSortLists;
+        internal System.Windows.Forms.Label lblOutputSort;
+        internal System.Windows.Forms.ComboBox cboOutputSort;
+        internal System.Windows.Forms.Button cmdLexicon;
         internal System.Windows.Forms.Label lblAdditional;
         internal System.Windows.Forms.ComboBox cboMeasure;
         internal System.Windows.Forms.Label lblSmoothing;

@@ -52,7 +52,8 @@ namespace prirofen
             cboInterpretation.SelectedIndex = 0;
             cboMeasure.SelectedIndex = 0;
             cboStat.SelectedIndex = 0;
-            LayoutLists();
+            outputSort.Updated += (s, e) => UpdateOutput();
+            SetShownListCount(shownListCount);
         }
 
         private void MainForm_Load(object sender, EventArgs e)
@@ -129,6 +130,7 @@ namespace prirofen
             cboDistance.Items.Clear();
             foreach (int distance in corpus.Distances) cboDistance.Items.Add(distance);
             cboDistance.SelectedIndex = 0;
+            cmdLexicon.Enabled = isSuper;
         }
 
         private void cboYear_SelectedIndexChanged(object sender, EventArgs e)
@@ -159,6 +161,85 @@ namespace prirofen
         #endregion
 
         #region Lists
+        private void cmdGetList_Click(object sender, EventArgs e)
+        {
+            ShowMessage(GetList());
+        }
+
+        private void cboWord_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Return) ShowMessage(GetList());
+        }
+
+        private static void ShowMessage(string message)
+        {
+            if (message != null) MessageBox.Show(message);
+        }
+
+        /// <summary>
+        /// Gets the collocate list of the chosen word and puts it into the active box. Returns the
+        /// text of a message when the input is wrong or the list cannot be had, else null.
+        /// </summary>
+        internal string GetList()
+        {
+            string word = cboWord.Text.Trim();
+            if (!wordSuggestions.Contains(word)) return "Word '" + word + "' not found in corpus " + Globals.corpora.GetCurrentCorpus().Name + ".";
+            double threshold;
+            if (!double.TryParse(txtThreshold.Text, out threshold)) return "Threshold '" + txtThreshold.Text + "' is not a number.";
+            double smoothing;
+            if (!double.TryParse(txtSmoothing.Text, out smoothing)) return "Smoothing coefficient '" + txtSmoothing.Text + "' is not a number.";
+            int minCoocs, maxCoocs;
+            if (!int.TryParse(txtMinCoocs.Text, out minCoocs) || !int.TryParse(txtMaxCoocs.Text, out maxCoocs))
+                return "Co-occurrences '" + txtMinCoocs.Text + "' to '" + txtMaxCoocs.Text + "' are not whole numbers.";
+
+            string error;
+            LexList list = ObtainList(threshold, word, (int)cboDistance.SelectedItem, smoothing, minCoocs, maxCoocs, out error);
+            if (error != null) return error;
+            fillingList = true;
+            activeList.Text = list.List.Count == 0 ? Globals.NoResults : list.ToString(minCoocs, maxCoocs);
+            fillingList = false;
+            activeList.Tag = list;
+            activeList.BackColor = Globals.DownloadedListColor;
+            return null;
+        }
+
+        private LexList ObtainList(double threshold, string word, int distance, double smoothing, int minCoocs, int maxCoocs, out string error)
+        {
+            Globals.SortDir sortDir;
+            double yBend;
+            ShowWaitCursor();
+            var list = new Retriever(this, Globals.corpora, preferences).ObtainList(threshold, word, distance, lblDistance.Text,
+                (string)cboMeasure.SelectedItem, (Globals.ThreshInterpretation)cboInterpretation.SelectedIndex, smoothing, false,
+                (SummaryStat)cboStat.SelectedIndex, minCoocs, maxCoocs, out error, out sortDir, out yBend);
+            ShowDefaultCursor();
+            return list;
+        }
+
+        private void cmdLexicon_Click(object sender, EventArgs e)
+        {
+            activeList.Text = Globals.corpora.SuperLexiconForDisplay;
+            activeList.Tag = null;
+            activeList.BackColor = Globals.ManualListColor;
+        }
+
+        private void cboSortLists_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            fillingList = true;
+            ListSorter.SortLexisListsBy((Globals.LexField)cboSortLists.SelectedIndex, shownListCount, txtLexisLists, Output);
+            fillingList = false;
+        }
+
+        private void cboOutputSort_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (cboOutputSort.SelectedIndex == 0) outputSort.SetToSum();
+            else if (cboOutputSort.SelectedIndex > 0) outputSort.SetToNum(cboOutputSort.SelectedIndex);
+        }
+
+        internal void UpdateOutput()
+        {
+            OutputUpdater.UpdateOutput(outputSort, txtLexisLists, txtOutput, Globals.corpora);
+        }
+
         private void txtLexisList_Enter(object sender, EventArgs e)
         {
             activeList = (TextBox)sender;
@@ -171,6 +252,7 @@ namespace prirofen
                 ((TextBox)sender).Tag = null;
                 ((TextBox)sender).BackColor = Globals.ManualListColor;
             }
+            UpdateOutput();
         }
 
         private void cmdAddList_Click(object sender, EventArgs e)
@@ -188,6 +270,10 @@ namespace prirofen
             shownListCount = Math.Max(1, Math.Min(Globals.MaxLists, count));
             if (txtLexisLists.IndexOf(activeList) >= shownListCount) activeList = txtLexisLists[0];
             LayoutLists();
+            cboOutputSort.Items.Clear();
+            cboOutputSort.Items.Add("Sum");
+            for (int i = 1; i <= shownListCount; i++) cboOutputSort.Items.Add("List " + i);
+            cboOutputSort.SelectedIndex = 0;
         }
 
         private void pnlLists_Resize(object sender, EventArgs e)

@@ -88,6 +88,37 @@ namespace prirofen.Tests
         }
     }
 
+    /// <summary>
+    /// The main window without its settings dialog: the tests call LoadCorpora, the method the
+    /// Load handler calls after the dialog.
+    /// </summary>
+    public class TestMainForm : MainForm
+    {
+        protected override void OnLoad(EventArgs e) { }
+
+        public static TestMainForm Open()
+        {
+            var form = new TestMainForm();
+            form.Show();
+            form.LoadCorpora(CorpusServer.SampleIni);
+            return form;
+        }
+
+        internal LexList GetList(string word, string threshold, int interpretation = 0)
+        {
+            Assert.Null(GetListMessage(word, threshold, interpretation));
+            return (LexList)activeList.Tag;
+        }
+
+        internal string GetListMessage(string word, string threshold, int interpretation = 0)
+        {
+            cboWord.Text = word;
+            txtThreshold.Text = threshold;
+            cboInterpretation.SelectedIndex = interpretation;
+            return GetList();
+        }
+    }
+
     [CollectionDefinition("corpus server")]
     public class CorpusServerCollection : ICollectionFixture<CorpusServer> { }
 }
