@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Runtime.InteropServices;
 using System.Drawing.Imaging;
+using System.IO;
 
 namespace prirofen
 {
@@ -326,6 +327,7 @@ namespace prirofen
 
       private void SaveGraphImage(GraphData data)
       {
+         foreach (string dir in new[] { dragGraphDir, declineGraphDir, priroFenGraphDir, gridDir }) Directory.CreateDirectory(dir);
          string decFormat = "F" + data.ThresholdDecimalPlaces;
          if (data == this.dragData)
          {

@@ -40,6 +40,7 @@ namespace prirofen
             this.lblOutputSort = new System.Windows.Forms.Label();
             this.cboOutputSort = new System.Windows.Forms.ComboBox();
             this.cmdLexicon = new System.Windows.Forms.Button();
+            this.cmdGraphs = new System.Windows.Forms.Button();
             this.lblAdditional = new System.Windows.Forms.Label();
             this.cboMeasure = new System.Windows.Forms.ComboBox();
             this.lblSmoothing = new System.Windows.Forms.Label();
@@ -237,13 +238,23 @@ namespace prirofen
             this.cmdLexicon.UseVisualStyleBackColor = true;
             this.cmdLexicon.Click += new System.EventHandler(this.cmdLexicon_Click);
             // 
+            // cmdGraphs
+            // 
+            this.cmdGraphs.Location = new System.Drawing.Point(626, 72);
+            this.cmdGraphs.Name = "cmdGraphs";
+            this.cmdGraphs.Size = new System.Drawing.Size(90, 28);
+            this.cmdGraphs.TabIndex = 20;
+            this.cmdGraphs.Text = "Graphs";
+            this.cmdGraphs.UseVisualStyleBackColor = true;
+            this.cmdGraphs.Click += new System.EventHandler(this.cmdGraphs_Click);
+            // 
             // lblAdditional
             // 
             this.lblAdditional.AutoSize = true;
             this.lblAdditional.Location = new System.Drawing.Point(8, 9);
             this.lblAdditional.Name = "lblAdditional";
             this.lblAdditional.Size = new System.Drawing.Size(60, 17);
-            this.lblAdditional.TabIndex = 20;
+            this.lblAdditional.TabIndex = 21;
             this.lblAdditional.Text = "Measure";
             // 
             // cboMeasure
@@ -251,7 +262,7 @@ namespace prirofen
             this.cboMeasure.Location = new System.Drawing.Point(72, 6);
             this.cboMeasure.Name = "cboMeasure";
             this.cboMeasure.Size = new System.Drawing.Size(190, 24);
-            this.cboMeasure.TabIndex = 21;
+            this.cboMeasure.TabIndex = 22;
             this.cboMeasure.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboMeasure.Items.AddRange(new object[] { "dpf", "ig", "ig2", "conditional probability", "ochiai", "modified ochiai", "modified ochiai asym", "modified ochiai / 2000", "modified ochiai asym / 200", "pmi", "log smoothed dpf", "smoothed dpf" });
             // 
@@ -261,7 +272,7 @@ namespace prirofen
             this.lblSmoothing.Location = new System.Drawing.Point(272, 9);
             this.lblSmoothing.Name = "lblSmoothing";
             this.lblSmoothing.Size = new System.Drawing.Size(75, 17);
-            this.lblSmoothing.TabIndex = 22;
+            this.lblSmoothing.TabIndex = 23;
             this.lblSmoothing.Text = "Smoothing";
             // 
             // txtSmoothing
@@ -269,7 +280,7 @@ namespace prirofen
             this.txtSmoothing.Location = new System.Drawing.Point(350, 6);
             this.txtSmoothing.Name = "txtSmoothing";
             this.txtSmoothing.Size = new System.Drawing.Size(50, 22);
-            this.txtSmoothing.TabIndex = 23;
+            this.txtSmoothing.TabIndex = 24;
             this.txtSmoothing.Text = "0.5";
             // 
             // lblStat
@@ -278,7 +289,7 @@ namespace prirofen
             this.lblStat.Location = new System.Drawing.Point(410, 9);
             this.lblStat.Name = "lblStat";
             this.lblStat.Size = new System.Drawing.Size(65, 17);
-            this.lblStat.TabIndex = 24;
+            this.lblStat.TabIndex = 25;
             this.lblStat.Text = "Summary";
             // 
             // cboStat
@@ -286,7 +297,7 @@ namespace prirofen
             this.cboStat.Location = new System.Drawing.Point(478, 6);
             this.cboStat.Name = "cboStat";
             this.cboStat.Size = new System.Drawing.Size(110, 24);
-            this.cboStat.TabIndex = 25;
+            this.cboStat.TabIndex = 26;
             this.cboStat.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboStat.Items.AddRange(new object[] { "SetSize", "Median", "SumOverFreq" });
             // 
@@ -296,7 +307,7 @@ namespace prirofen
             this.lblCoocs.Location = new System.Drawing.Point(598, 9);
             this.lblCoocs.Name = "lblCoocs";
             this.lblCoocs.Size = new System.Drawing.Size(110, 17);
-            this.lblCoocs.TabIndex = 26;
+            this.lblCoocs.TabIndex = 27;
             this.lblCoocs.Text = "Co-occurrences";
             // 
             // txtMinCoocs
@@ -304,7 +315,7 @@ namespace prirofen
             this.txtMinCoocs.Location = new System.Drawing.Point(710, 6);
             this.txtMinCoocs.Name = "txtMinCoocs";
             this.txtMinCoocs.Size = new System.Drawing.Size(60, 22);
-            this.txtMinCoocs.TabIndex = 27;
+            this.txtMinCoocs.TabIndex = 28;
             this.txtMinCoocs.Text = "1";
             // 
             // lblCoocsTo
@@ -313,7 +324,7 @@ namespace prirofen
             this.lblCoocsTo.Location = new System.Drawing.Point(774, 9);
             this.lblCoocsTo.Name = "lblCoocsTo";
             this.lblCoocsTo.Size = new System.Drawing.Size(20, 17);
-            this.lblCoocsTo.TabIndex = 28;
+            this.lblCoocsTo.TabIndex = 29;
             this.lblCoocsTo.Text = "to";
             // 
             // txtMaxCoocs
@@ -321,7 +332,7 @@ namespace prirofen
             this.txtMaxCoocs.Location = new System.Drawing.Point(798, 6);
             this.txtMaxCoocs.Name = "txtMaxCoocs";
             this.txtMaxCoocs.Size = new System.Drawing.Size(90, 22);
-            this.txtMaxCoocs.TabIndex = 29;
+            this.txtMaxCoocs.TabIndex = 30;
             this.txtMaxCoocs.Text = "1000000000";
             // 
             // pnlQuery
@@ -346,6 +357,7 @@ namespace prirofen
             this.pnlQuery.Controls.Add(this.lblOutputSort);
             this.pnlQuery.Controls.Add(this.cboOutputSort);
             this.pnlQuery.Controls.Add(this.cmdLexicon);
+            this.pnlQuery.Controls.Add(this.cmdGraphs);
             this.pnlQuery.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlQuery.Name = "pnlQuery";
             this.pnlQuery.Size = new System.Drawing.Size(1000, 104);
@@ -440,6 +452,7 @@ namespace prirofen
         internal System.Windows.Forms.Label lblOutputSort;
         internal System.Windows.Forms.ComboBox cboOutputSort;
         internal System.Windows.Forms.Button cmdLexicon;
+        internal System.Windows.Forms.Button cmdGraphs;
         internal System.Windows.Forms.Label lblAdditional;
         internal System.Windows.Forms.ComboBox cboMeasure;
         internal System.Windows.Forms.Label lblSmoothing;

@@ -52,8 +52,8 @@ namespace prirofen
             cboInterpretation.SelectedIndex = 0;
             cboMeasure.SelectedIndex = 0;
             cboStat.SelectedIndex = 0;
-            outputSort.Updated += (s, e) => UpdateOutput();
             SetShownListCount(shownListCount);
+            outputSort.Updated += (s, e) => UpdateOutput();
         }
 
         private void MainForm_Load(object sender, EventArgs e)
@@ -182,15 +182,11 @@ namespace prirofen
         /// </summary>
         internal string GetList()
         {
-            string word = cboWord.Text.Trim();
-            if (!wordSuggestions.Contains(word)) return "Word '" + word + "' not found in corpus " + Globals.corpora.GetCurrentCorpus().Name + ".";
-            double threshold;
-            if (!double.TryParse(txtThreshold.Text, out threshold)) return "Threshold '" + txtThreshold.Text + "' is not a number.";
-            double smoothing;
-            if (!double.TryParse(txtSmoothing.Text, out smoothing)) return "Smoothing coefficient '" + txtSmoothing.Text + "' is not a number.";
+            string word;
+            double threshold, smoothing;
             int minCoocs, maxCoocs;
-            if (!int.TryParse(txtMinCoocs.Text, out minCoocs) || !int.TryParse(txtMaxCoocs.Text, out maxCoocs))
-                return "Co-occurrences '" + txtMinCoocs.Text + "' to '" + txtMaxCoocs.Text + "' are not whole numbers.";
+            string message = ReadQuery(out word, out threshold, out smoothing, out minCoocs, out maxCoocs);
+            if (message != null) return message;
 
             string error;
             LexList list = ObtainList(threshold, word, (int)cboDistance.SelectedItem, smoothing, minCoocs, maxCoocs, out error);
@@ -200,6 +196,23 @@ namespace prirofen
             fillingList = false;
             activeList.Tag = list;
             activeList.BackColor = Globals.DownloadedListColor;
+            return null;
+        }
+
+        /// <summary>
+        /// Reads the word and the numbers of the query controls; returns the text of a message
+        /// naming the first that is wrong, else null.
+        /// </summary>
+        private string ReadQuery(out string word, out double threshold, out double smoothing, out int minCoocs, out int maxCoocs)
+        {
+            word = cboWord.Text.Trim();
+            smoothing = 0;
+            minCoocs = maxCoocs = 0;
+            if (!double.TryParse(txtThreshold.Text, out threshold)) return "Threshold '" + txtThreshold.Text + "' is not a number.";
+            if (!wordSuggestions.Contains(word)) return "Word '" + word + "' not found in corpus " + Globals.corpora.GetCurrentCorpus().Name + ".";
+            if (!double.TryParse(txtSmoothing.Text, out smoothing)) return "Smoothing coefficient '" + txtSmoothing.Text + "' is not a number.";
+            if (!int.TryParse(txtMinCoocs.Text, out minCoocs) || !int.TryParse(txtMaxCoocs.Text, out maxCoocs))
+                return "Co-occurrences '" + txtMinCoocs.Text + "' to '" + txtMaxCoocs.Text + "' are not whole numbers.";
             return null;
         }
 
@@ -213,6 +226,97 @@ namespace prirofen
                 (SummaryStat)cboStat.SelectedIndex, minCoocs, maxCoocs, out error, out sortDir, out yBend);
             ShowDefaultCursor();
             return list;
+        }
+
+        private void cmdGraphs_Click(object sender, EventArgs e)
+        {
+            GraphData drag, grid;
+            PriroFenGraphData priroFen;
+            SortedDictionary<int, GraphData> declines;
+            string message = ComputeGraphs(out drag, out priroFen, out grid, out declines);
+            if (message != null) MessageBox.Show(message);
+            else new DDGraphForm(drag, priroFen, grid, declines, (string)cboMeasure.SelectedItem, Globals.corpora.GetCurrentCorpus().Distances).Show();
+        }
+
+        /// <summary>
+        /// Gets the word's list at each distance of the corpus and computes from them the drag
+        /// graph, the shared lexis bars, the grid of shared lexis and a decline graph per distance.
+        /// Returns the text of a message when the lists cannot be had, else null.
+        /// </summary>
+        internal string ComputeGraphs(out GraphData drag, out PriroFenGraphData priroFen, out GraphData grid, out SortedDictionary<int, GraphData> declines)
+        {
+            drag = grid = priroFen = null;
+            declines = new SortedDictionary<int, GraphData>();
+            string word;
+            double threshold, smoothing;
+            int minCoocs, maxCoocs;
+            string message = ReadQuery(out word, out threshold, out smoothing, out minCoocs, out maxCoocs);
+            if (message != null) return message;
+
+            var corpus = Globals.corpora.GetCurrentCorpus();
+            int[] distances = corpus.Distances;
+            int n = distances.Length;
+            var wordSets = new List<HashSet<string>>();
+            var measures = new List<List<double>>();
+            int frequency = 0;
+            foreach (int distance in distances)
+            {
+                string error;
+                LexList list = ObtainList(threshold, word, distance, smoothing, minCoocs, maxCoocs, out error);
+                if (error != null) return error;
+                frequency = list.GetFrequency();
+                wordSets.Add(list.GetWordSet());
+                measures.Add(list.GetMeasures());
+            }
+
+            string measure = (string)cboMeasure.SelectedItem;
+            var interpretation = (Globals.ThreshInterpretation)cboInterpretation.SelectedIndex;
+            var stat = (SummaryStat)cboStat.SelectedIndex;
+            int windowSize = (int)cboDistance.SelectedItem;
+            int decimalPlaces = txtThreshold.Text.Contains(".") ? txtThreshold.Text.Length - txtThreshold.Text.IndexOf('.') - 1 : 0;
+            Func<int, PointF[], GraphData> graphData = (size, points) => new GraphData(word, frequency, corpus.Name, interpretation,
+                threshold, decimalPlaces, measure, size, smoothing, false, stat, distances, points);
+
+            drag = graphData(windowSize, measures.Select((m, i) => new PointF(distances[i], (float)Summarize(stat, m, frequency))).ToArray());
+            priroFen = new PriroFenGraphData(word, frequency, corpus.Name, interpretation, threshold, decimalPlaces, measure, windowSize,
+                smoothing, false, stat, distances, new PointF[n - 1]);
+            for (int i = 0; i < n - 1; i++)
+            {
+                int shared = wordSets[i].Intersect(wordSets[i + 1]).Count();
+                priroFen.BarNames[i] = distances[i] + "-" + distances[i + 1];
+                priroFen.Points[i] = new PointF(i, wordSets[i + 1].Count);
+                priroFen.ProportionPriroFen[i] = (double)shared / wordSets[i + 1].Count;
+                priroFen.NumNewWords[i] = wordSets[i + 1].Count - shared;
+            }
+            grid = graphData(windowSize, (from r in wordSets
+                                          from c in wordSets
+                                          let shared = r.Intersect(c).Count()
+                                          select new PointF((float)shared / c.Count, shared)).ToArray());
+            for (int i = 0; i < n; i++)
+            {
+                declines.Add(distances[i], graphData(distances[i], measures[i].Select((m, rank) => new PointF(rank + 1, (float)m)).ToArray()));
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// A list's summary for the drag graph: its size, its median measure, or the sum of its
+        /// measures over the focal word's frequency.
+        /// </summary>
+        internal static double Summarize(SummaryStat stat, List<double> measures, int frequency)
+        {
+            switch (stat)
+            {
+                case SummaryStat.SetSize:
+                    return measures.Count;
+                case SummaryStat.Median:
+                    if (measures.Count == 0) return 0;
+                    var sorted = measures.OrderBy(x => x).ToList();
+                    int middle = sorted.Count / 2;
+                    return sorted.Count % 2 == 1 ? sorted[middle] : (sorted[middle - 1] + sorted[middle]) / 2;
+                default:
+                    return measures.Sum() / frequency;
+            }
         }
 
         private void cmdLexicon_Click(object sender, EventArgs e)

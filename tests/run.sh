@@ -7,7 +7,7 @@ dotnet build tests/prirofen.Tests/prirofen.Tests.csproj -nologo -v q || exit 1
 PACKAGES="$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')"
 LOG="$(mktemp)"
 xvfb-run -a mono "$PACKAGES/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe" \
-    tests/prirofen.Tests/bin/Debug/net48/prirofen.Tests.dll "$@" 2>&1 | tee "$LOG"
+    tests/prirofen.Tests/bin/Debug/net48/prirofen.Tests.dll -noshadow "$@" 2>&1 | tee "$LOG"
 STATUS=${PIPESTATUS[0]}
 TOTALS="$(grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' "$LOG" | tail -1 | tr -cd '0-9 ')"
 rm -f "$LOG"
