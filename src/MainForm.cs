@@ -319,6 +319,29 @@ namespace prirofen
             }
         }
 
+        private void cmdTokenProfile_Click(object sender, EventArgs e)
+        {
+            TokenProfile profile;
+            string message = MakeTokenProfile(out profile);
+            if (message != null) MessageBox.Show(message);
+            else new TokenProfileForm(profile).Show();
+        }
+
+        /// <summary>
+        /// The profile of the word of the active list, from the list's header. Returns the text of
+        /// a message when the box holds no generated list, else null.
+        /// </summary>
+        internal string MakeTokenProfile(out TokenProfile profile)
+        {
+            profile = null;
+            string error;
+            var list = Lexis.FromText(activeList.Text, Globals.corpora, out error) as LexList;
+            if (list == null || list.GetFocalToken() == null)
+                return "List " + (txtLexisLists.IndexOf(activeList) + 1) + " has no list header: get a list first.";
+            profile = new TokenProfile(list.GetFocalToken(), list.GetDistance(), list.GetCorpus(), list.GetFrequency(), list.GetYearRange(), this, preferences);
+            return null;
+        }
+
         private void cmdLexicon_Click(object sender, EventArgs e)
         {
             activeList.Text = Globals.corpora.SuperLexiconForDisplay;

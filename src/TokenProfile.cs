@@ -29,7 +29,7 @@ namespace prirofen
     public override string ToString()
     {
         // The header uses CRLF line endings and a star line before the stats text.
-        return "Corpus: " + Corpus.Name + "\r\nYears: " + YearRange.ToString() + "\r\nWord: " + Token + "\r\n" + HeaderSeparator + "\r\n\r\n"
+        return "Corpus: " + Corpus.Name + "\r\nYears: " + YearRange + "\r\nWord: " + Token + "\r\n" + HeaderSeparator + "\r\n\r\n"
 + stats.ToString();
     }
 }
