@@ -343,8 +343,9 @@ class ContextRetriever
 	// --------------------------------------------------------------------------
 	Regex BuildWordRegexFor(string[] words)
 	{
-		// With an empty array the alternation is empty and the pattern matches tokens made only of
-		// non-word characters.
+		// With an empty array nothing matches: an empty alternation would match every token made
+		// only of non-word characters, and so drop every context as omitted.
+		if (words.Length == 0) return new Regex("(?!)");
 		return new Regex("^\\W*(" + String.Join("|", words) + ")\\W*$", RegexOptions.IgnoreCase | RegexOptions.Compiled);
 	}
 

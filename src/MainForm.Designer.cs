@@ -42,6 +42,7 @@ namespace prirofen
             this.cmdLexicon = new System.Windows.Forms.Button();
             this.cmdGraphs = new System.Windows.Forms.Button();
             this.cmdTokenProfile = new System.Windows.Forms.Button();
+            this.cmdContextualSearch = new System.Windows.Forms.Button();
             this.lblAdditional = new System.Windows.Forms.Label();
             this.cboMeasure = new System.Windows.Forms.ComboBox();
             this.lblSmoothing = new System.Windows.Forms.Label();
@@ -259,13 +260,23 @@ namespace prirofen
             this.cmdTokenProfile.UseVisualStyleBackColor = true;
             this.cmdTokenProfile.Click += new System.EventHandler(this.cmdTokenProfile_Click);
             // 
+            // cmdContextualSearch
+            // 
+            this.cmdContextualSearch.Location = new System.Drawing.Point(836, 72);
+            this.cmdContextualSearch.Name = "cmdContextualSearch";
+            this.cmdContextualSearch.Size = new System.Drawing.Size(140, 28);
+            this.cmdContextualSearch.TabIndex = 22;
+            this.cmdContextualSearch.Text = "Contextual search";
+            this.cmdContextualSearch.UseVisualStyleBackColor = true;
+            this.cmdContextualSearch.Click += new System.EventHandler(this.cmdContextualSearch_Click);
+            // 
             // lblAdditional
             // 
             this.lblAdditional.AutoSize = true;
             this.lblAdditional.Location = new System.Drawing.Point(8, 9);
             this.lblAdditional.Name = "lblAdditional";
             this.lblAdditional.Size = new System.Drawing.Size(60, 17);
-            this.lblAdditional.TabIndex = 22;
+            this.lblAdditional.TabIndex = 23;
             this.lblAdditional.Text = "Measure";
             // 
             // cboMeasure
@@ -273,7 +284,7 @@ namespace prirofen
             this.cboMeasure.Location = new System.Drawing.Point(72, 6);
             this.cboMeasure.Name = "cboMeasure";
             this.cboMeasure.Size = new System.Drawing.Size(190, 24);
-            this.cboMeasure.TabIndex = 23;
+            this.cboMeasure.TabIndex = 24;
             this.cboMeasure.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboMeasure.Items.AddRange(new object[] { "dpf", "ig", "ig2", "conditional probability", "ochiai", "modified ochiai", "modified ochiai asym", "modified ochiai / 2000", "modified ochiai asym / 200", "pmi", "log smoothed dpf", "smoothed dpf" });
             // 
@@ -283,7 +294,7 @@ namespace prirofen
             this.lblSmoothing.Location = new System.Drawing.Point(272, 9);
             this.lblSmoothing.Name = "lblSmoothing";
             this.lblSmoothing.Size = new System.Drawing.Size(75, 17);
-            this.lblSmoothing.TabIndex = 24;
+            this.lblSmoothing.TabIndex = 25;
             this.lblSmoothing.Text = "Smoothing";
             // 
             // txtSmoothing
@@ -291,7 +302,7 @@ namespace prirofen
             this.txtSmoothing.Location = new System.Drawing.Point(350, 6);
             this.txtSmoothing.Name = "txtSmoothing";
             this.txtSmoothing.Size = new System.Drawing.Size(50, 22);
-            this.txtSmoothing.TabIndex = 25;
+            this.txtSmoothing.TabIndex = 26;
             this.txtSmoothing.Text = "0.5";
             // 
             // lblStat
@@ -300,7 +311,7 @@ namespace prirofen
             this.lblStat.Location = new System.Drawing.Point(410, 9);
             this.lblStat.Name = "lblStat";
             this.lblStat.Size = new System.Drawing.Size(65, 17);
-            this.lblStat.TabIndex = 26;
+            this.lblStat.TabIndex = 27;
             this.lblStat.Text = "Summary";
             // 
             // cboStat
@@ -308,7 +319,7 @@ namespace prirofen
             this.cboStat.Location = new System.Drawing.Point(478, 6);
             this.cboStat.Name = "cboStat";
             this.cboStat.Size = new System.Drawing.Size(110, 24);
-            this.cboStat.TabIndex = 27;
+            this.cboStat.TabIndex = 28;
             this.cboStat.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboStat.Items.AddRange(new object[] { "SetSize", "Median", "SumOverFreq" });
             // 
@@ -318,7 +329,7 @@ namespace prirofen
             this.lblCoocs.Location = new System.Drawing.Point(598, 9);
             this.lblCoocs.Name = "lblCoocs";
             this.lblCoocs.Size = new System.Drawing.Size(110, 17);
-            this.lblCoocs.TabIndex = 28;
+            this.lblCoocs.TabIndex = 29;
             this.lblCoocs.Text = "Co-occurrences";
             // 
             // txtMinCoocs
@@ -326,7 +337,7 @@ namespace prirofen
             this.txtMinCoocs.Location = new System.Drawing.Point(710, 6);
             this.txtMinCoocs.Name = "txtMinCoocs";
             this.txtMinCoocs.Size = new System.Drawing.Size(60, 22);
-            this.txtMinCoocs.TabIndex = 29;
+            this.txtMinCoocs.TabIndex = 30;
             this.txtMinCoocs.Text = "1";
             // 
             // lblCoocsTo
@@ -335,7 +346,7 @@ namespace prirofen
             this.lblCoocsTo.Location = new System.Drawing.Point(774, 9);
             this.lblCoocsTo.Name = "lblCoocsTo";
             this.lblCoocsTo.Size = new System.Drawing.Size(20, 17);
-            this.lblCoocsTo.TabIndex = 30;
+            this.lblCoocsTo.TabIndex = 31;
             this.lblCoocsTo.Text = "to";
             // 
             // txtMaxCoocs
@@ -343,7 +354,7 @@ namespace prirofen
             this.txtMaxCoocs.Location = new System.Drawing.Point(798, 6);
             this.txtMaxCoocs.Name = "txtMaxCoocs";
             this.txtMaxCoocs.Size = new System.Drawing.Size(90, 22);
-            this.txtMaxCoocs.TabIndex = 31;
+            this.txtMaxCoocs.TabIndex = 32;
             this.txtMaxCoocs.Text = "1000000000";
             // 
             // pnlQuery
@@ -370,6 +381,7 @@ namespace prirofen
             this.pnlQuery.Controls.Add(this.cmdLexicon);
             this.pnlQuery.Controls.Add(this.cmdGraphs);
             this.pnlQuery.Controls.Add(this.cmdTokenProfile);
+            this.pnlQuery.Controls.Add(this.cmdContextualSearch);
             this.pnlQuery.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlQuery.Name = "pnlQuery";
             this.pnlQuery.Size = new System.Drawing.Size(1000, 104);
@@ -466,6 +478,7 @@ namespace prirofen
         internal System.Windows.Forms.Button cmdLexicon;
         internal System.Windows.Forms.Button cmdGraphs;
         internal System.Windows.Forms.Button cmdTokenProfile;
+        internal System.Windows.Forms.Button cmdContextualSearch;
         internal System.Windows.Forms.Label lblAdditional;
         internal System.Windows.Forms.ComboBox cboMeasure;
         internal System.Windows.Forms.Label lblSmoothing;

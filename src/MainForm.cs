@@ -12,9 +12,10 @@ namespace prirofen
     /// them and a status box. Handlers stay thin; each calls an internal method that returns the
     /// text of any message instead of showing it.
     /// </summary>
-    public partial class MainForm : Form, IFeedbackWindow
+    public partial class MainForm : Form, IFeedbackWindow, ISBTFormCaller
     {
         private Preferences preferences;
+        private SpecifyBoundTokenForm boundTokenForm = new SpecifyBoundTokenForm();
         private OutputSortField outputSort = new OutputSortField();
         internal List<TextBox> txtLexisLists = new List<TextBox>();
         internal int shownListCount = 2;
@@ -95,6 +96,7 @@ namespace prirofen
 
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            boundTokenForm.ForceClose();
             if (Globals.clearCacheOnClose) Idx.DeleteAllDownloadDirs();
         }
 
@@ -131,6 +133,7 @@ namespace prirofen
             foreach (int distance in corpus.Distances) cboDistance.Items.Add(distance);
             cboDistance.SelectedIndex = 0;
             cmdLexicon.Enabled = isSuper;
+            cmdContextualSearch.Enabled = corpus.HasBeenSplitIntoContexts();
         }
 
         private void cboYear_SelectedIndexChanged(object sender, EventArgs e)
@@ -340,6 +343,33 @@ namespace prirofen
                 return "List " + (txtLexisLists.IndexOf(activeList) + 1) + " has no list header: get a list first.";
             profile = new TokenProfile(list.GetFocalToken(), list.GetDistance(), list.GetCorpus(), list.GetFrequency(), list.GetYearRange(), this, preferences);
             return null;
+        }
+
+        private void cmdContextualSearch_Click(object sender, EventArgs e)
+        {
+            ShowMessage(OpenContextualSearch());
+        }
+
+        /// <summary>
+        /// Shows the form that asks for the bound and omitted words of a contextual search of the
+        /// chosen word; it calls SBTFormCallback. Returns the text of a message when the word is
+        /// not in the corpus, else null.
+        /// </summary>
+        internal string OpenContextualSearch()
+        {
+            string word = cboWord.Text.Trim();
+            var corpus = Globals.corpora.GetCurrentCorpus();
+            if (!wordSuggestions.Contains(word)) return "Word '" + word + "' not found in corpus " + corpus.Name + ".";
+            var years = corpus is Supercorpus ? ((Supercorpus)corpus).YearsOfSelectedCorpora().ToList() : new List<int> { 0 };
+            boundTokenForm.Initialize(word, corpus.Name, Globals.vocab, preferences.GetIntPreference("windowSize"), (int)cboDistance.SelectedItem, years, this);
+            boundTokenForm.Show();
+            return null;
+        }
+
+        public void SBTFormCallback(string focalToken, string[] boundTokens, string[] omitTokens, int distance, int windowSize, string corpusName, IEnumerable<int> years)
+        {
+            var query = new WICQuery(focalToken, boundTokens, omitTokens, distance, windowSize, corpusName, years, Globals.corpora, preferences);
+            new WordsInContextForm(query).Show();
         }
 
         private void cmdLexicon_Click(object sender, EventArgs e)
