@@ -43,6 +43,7 @@ namespace prirofen
             this.cmdGraphs = new System.Windows.Forms.Button();
             this.cmdTokenProfile = new System.Windows.Forms.Button();
             this.cmdContextualSearch = new System.Windows.Forms.Button();
+            this.cmdOptions = new System.Windows.Forms.Button();
             this.lblAdditional = new System.Windows.Forms.Label();
             this.cboMeasure = new System.Windows.Forms.ComboBox();
             this.lblSmoothing = new System.Windows.Forms.Label();
@@ -270,13 +271,23 @@ namespace prirofen
             this.cmdContextualSearch.UseVisualStyleBackColor = true;
             this.cmdContextualSearch.Click += new System.EventHandler(this.cmdContextualSearch_Click);
             // 
+            // cmdOptions
+            // 
+            this.cmdOptions.Location = new System.Drawing.Point(886, 6);
+            this.cmdOptions.Name = "cmdOptions";
+            this.cmdOptions.Size = new System.Drawing.Size(90, 28);
+            this.cmdOptions.TabIndex = 23;
+            this.cmdOptions.Text = "Options";
+            this.cmdOptions.UseVisualStyleBackColor = true;
+            this.cmdOptions.Click += new System.EventHandler(this.cmdOptions_Click);
+            // 
             // lblAdditional
             // 
             this.lblAdditional.AutoSize = true;
             this.lblAdditional.Location = new System.Drawing.Point(8, 9);
             this.lblAdditional.Name = "lblAdditional";
             this.lblAdditional.Size = new System.Drawing.Size(60, 17);
-            this.lblAdditional.TabIndex = 23;
+            this.lblAdditional.TabIndex = 24;
             this.lblAdditional.Text = "Measure";
             // 
             // cboMeasure
@@ -284,7 +295,7 @@ namespace prirofen
             this.cboMeasure.Location = new System.Drawing.Point(72, 6);
             this.cboMeasure.Name = "cboMeasure";
             this.cboMeasure.Size = new System.Drawing.Size(190, 24);
-            this.cboMeasure.TabIndex = 24;
+            this.cboMeasure.TabIndex = 25;
             this.cboMeasure.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboMeasure.Items.AddRange(new object[] { "dpf", "ig", "ig2", "conditional probability", "ochiai", "modified ochiai", "modified ochiai asym", "modified ochiai / 2000", "modified ochiai asym / 200", "pmi", "log smoothed dpf", "smoothed dpf" });
             // 
@@ -294,7 +305,7 @@ namespace prirofen
             this.lblSmoothing.Location = new System.Drawing.Point(272, 9);
             this.lblSmoothing.Name = "lblSmoothing";
             this.lblSmoothing.Size = new System.Drawing.Size(75, 17);
-            this.lblSmoothing.TabIndex = 25;
+            this.lblSmoothing.TabIndex = 26;
             this.lblSmoothing.Text = "Smoothing";
             // 
             // txtSmoothing
@@ -302,7 +313,7 @@ namespace prirofen
             this.txtSmoothing.Location = new System.Drawing.Point(350, 6);
             this.txtSmoothing.Name = "txtSmoothing";
             this.txtSmoothing.Size = new System.Drawing.Size(50, 22);
-            this.txtSmoothing.TabIndex = 26;
+            this.txtSmoothing.TabIndex = 27;
             this.txtSmoothing.Text = "0.5";
             // 
             // lblStat
@@ -311,7 +322,7 @@ namespace prirofen
             this.lblStat.Location = new System.Drawing.Point(410, 9);
             this.lblStat.Name = "lblStat";
             this.lblStat.Size = new System.Drawing.Size(65, 17);
-            this.lblStat.TabIndex = 27;
+            this.lblStat.TabIndex = 28;
             this.lblStat.Text = "Summary";
             // 
             // cboStat
@@ -319,7 +330,7 @@ namespace prirofen
             this.cboStat.Location = new System.Drawing.Point(478, 6);
             this.cboStat.Name = "cboStat";
             this.cboStat.Size = new System.Drawing.Size(110, 24);
-            this.cboStat.TabIndex = 28;
+            this.cboStat.TabIndex = 29;
             this.cboStat.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboStat.Items.AddRange(new object[] { "SetSize", "Median", "SumOverFreq" });
             // 
@@ -329,7 +340,7 @@ namespace prirofen
             this.lblCoocs.Location = new System.Drawing.Point(598, 9);
             this.lblCoocs.Name = "lblCoocs";
             this.lblCoocs.Size = new System.Drawing.Size(110, 17);
-            this.lblCoocs.TabIndex = 29;
+            this.lblCoocs.TabIndex = 30;
             this.lblCoocs.Text = "Co-occurrences";
             // 
             // txtMinCoocs
@@ -337,7 +348,7 @@ namespace prirofen
             this.txtMinCoocs.Location = new System.Drawing.Point(710, 6);
             this.txtMinCoocs.Name = "txtMinCoocs";
             this.txtMinCoocs.Size = new System.Drawing.Size(60, 22);
-            this.txtMinCoocs.TabIndex = 30;
+            this.txtMinCoocs.TabIndex = 31;
             this.txtMinCoocs.Text = "1";
             // 
             // lblCoocsTo
@@ -346,7 +357,7 @@ namespace prirofen
             this.lblCoocsTo.Location = new System.Drawing.Point(774, 9);
             this.lblCoocsTo.Name = "lblCoocsTo";
             this.lblCoocsTo.Size = new System.Drawing.Size(20, 17);
-            this.lblCoocsTo.TabIndex = 31;
+            this.lblCoocsTo.TabIndex = 32;
             this.lblCoocsTo.Text = "to";
             // 
             // txtMaxCoocs
@@ -354,7 +365,7 @@ namespace prirofen
             this.txtMaxCoocs.Location = new System.Drawing.Point(798, 6);
             this.txtMaxCoocs.Name = "txtMaxCoocs";
             this.txtMaxCoocs.Size = new System.Drawing.Size(90, 22);
-            this.txtMaxCoocs.TabIndex = 32;
+            this.txtMaxCoocs.TabIndex = 33;
             this.txtMaxCoocs.Text = "1000000000";
             // 
             // pnlQuery
@@ -382,6 +393,7 @@ namespace prirofen
             this.pnlQuery.Controls.Add(this.cmdGraphs);
             this.pnlQuery.Controls.Add(this.cmdTokenProfile);
             this.pnlQuery.Controls.Add(this.cmdContextualSearch);
+            this.pnlQuery.Controls.Add(this.cmdOptions);
             this.pnlQuery.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlQuery.Name = "pnlQuery";
             this.pnlQuery.Size = new System.Drawing.Size(1000, 104);
@@ -438,6 +450,7 @@ namespace prirofen
             this.Controls.Add(this.pnlQuery);
             this.Controls.Add(this.txtStatus);
             this.KeyPreview = true;
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.MainForm_KeyDown);
             this.Name = "MainForm";
             this.Text = "Shared Lexis Tool";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
@@ -479,6 +492,7 @@ namespace prirofen
         internal System.Windows.Forms.Button cmdGraphs;
         internal System.Windows.Forms.Button cmdTokenProfile;
         internal System.Windows.Forms.Button cmdContextualSearch;
+        internal System.Windows.Forms.Button cmdOptions;
         internal System.Windows.Forms.Label lblAdditional;
         internal System.Windows.Forms.ComboBox cboMeasure;
         internal System.Windows.Forms.Label lblSmoothing;

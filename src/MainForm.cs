@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace prirofen
@@ -12,7 +13,7 @@ namespace prirofen
     /// them and a status box. Handlers stay thin; each calls an internal method that returns the
     /// text of any message instead of showing it.
     /// </summary>
-    public partial class MainForm : Form, IFeedbackWindow, ISBTFormCaller
+    public partial class MainForm : Form, IFeedbackWindow, ISBTFormCaller, IObserver<SearchInfo>
     {
         private Preferences preferences;
         private SpecifyBoundTokenForm boundTokenForm = new SpecifyBoundTokenForm();
@@ -21,6 +22,8 @@ namespace prirofen
         internal int shownListCount = 2;
         internal TextBox activeList;
         private HashSet<string> wordSuggestions = new HashSet<string>();
+        internal List<SearchResult> searchResults = new List<SearchResult>();
+        private int searchResultIndex = 0;
         /// <summary>
         /// True while the program itself writes a list box, so the write is not taken for typing.
         /// </summary>
@@ -449,6 +452,75 @@ namespace prirofen
                 txtLexisLists[i].Visible = i < shownListCount;
                 txtLexisLists[i].SetBounds(i * width, 0, width, pnlLists.ClientSize.Height);
             }
+        }
+        #endregion
+
+        #region Find, keys and options
+        private void MainForm_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.Control && e.KeyCode == Keys.F)
+            {
+                var searchForm = new SearchForm();
+                searchForm.Subscribe(this);
+                searchForm.Show();
+            }
+            else if (e.KeyCode == Keys.F3) ShowMessage(FindNext());
+            else if (e.KeyCode == Keys.F1) new KeyboardShortcutsForm().Show();
+        }
+
+        public void OnNext(SearchInfo info)
+        {
+            ShowMessage(Find(info));
+        }
+
+        public void OnError(Exception error) { }
+
+        public void OnCompleted() { }
+
+        /// <summary>
+        /// Looks for the text (case-insensitive; as a whole word when asked) in the shown list
+        /// boxes, left to right, then in the output box, and selects the first place. Returns the
+        /// text of a message when it is nowhere, else null.
+        /// </summary>
+        internal string Find(SearchInfo info)
+        {
+            string pattern = Regex.Escape(info.Text);
+            if (info.WholeWordOnly) pattern = "\\b" + pattern + "\\b";
+            var regex = new Regex(pattern, RegexOptions.IgnoreCase);
+            searchResults = new List<SearchResult>();
+            foreach (var box in txtLexisLists.Take(shownListCount).Concat(new[] { txtOutput }))
+            {
+                foreach (Match m in regex.Matches(box.Text)) searchResults.Add(new SearchResult(box, m.Index, m.Length));
+            }
+            if (info.Text == "" || searchResults.Count == 0) return "'" + info.Text + "' not found.";
+            searchResultIndex = 0;
+            SelectSearchResult();
+            return null;
+        }
+
+        /// <summary>
+        /// Selects the next place found, after the last going back to the first.
+        /// </summary>
+        internal string FindNext()
+        {
+            if (searchResults.Count == 0) return "Nothing found: press Ctrl+F to find a text.";
+            searchResultIndex = (searchResultIndex + 1) % searchResults.Count;
+            SelectSearchResult();
+            return null;
+        }
+
+        private void SelectSearchResult()
+        {
+            var result = searchResults[searchResultIndex];
+            result.Textbox.Focus();
+            result.Textbox.Select(result.Index, result.Length);
+            result.Textbox.ScrollToCaret();
+        }
+
+        private void cmdOptions_Click(object sender, EventArgs e)
+        {
+            new OptionsForm(preferences).ShowDialog();
+            UpdateWordSuggestions();
         }
         #endregion
 

@@ -1,0 +1,43 @@
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace prirofen.Tests
+{
+    [Collection("corpus server")]
+    public class CorpusPreparerTests
+    {
+        [Fact]
+        public void IniFileFreqFileNamesAndDocumentLengths()
+        {
+            string dir = Path.Combine(CorpusServer.Root, "preparer") + "/";
+            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(dir + "times1701.txt", "a b c\n\nd e\n");
+            File.WriteAllText(dir + "times1702.txt", "f g h i\n");
+            File.WriteAllText(dir + "notes.txt", "not a year\n");
+            var preparer = new CorpusPreparer();
+            try
+            {
+                preparer.WriteINIFile("Times", dir);
+                Assert.Equal(new[] { "Times,0,9,y,y,y,Y,5/10/20/30/40/50/60/70/80/90/100", "~Times 1701,0,5,y,y,y", "~Times 1702,0,4,y,y,y" },
+                    File.ReadAllLines(Globals.DependencyDir + "for ini file.txt"));
+
+                preparer.DetermineDocumentLengths("Times", dir + "times", 1701, 1702);
+                Assert.Equal(new[] { "3", "2" }, File.ReadAllLines(Globals.DependencyDir + "Times Document Lengths/1701.txt"));
+                Assert.Equal(new[] { "4" }, File.ReadAllLines(Globals.DependencyDir + "Times Document Lengths/1702.txt"));
+
+                File.WriteAllText(dir + "ab1650_freqs.txt", "");
+                File.WriteAllText(dir + "ab1651x_freqs.txt", "");
+                preparer.StripPrefixesFromFreqFiles("ab", dir);
+                Assert.Equal(new[] { "1650_freqs.txt", "1651_freqs.txt", "notes.txt", "times1701.txt", "times1702.txt" },
+                    Directory.GetFiles(dir).Select(Path.GetFileName).OrderBy(x => x));
+            }
+            finally
+            {
+                File.Delete(Globals.DependencyDir + "for ini file.txt");
+                if (Directory.Exists(Globals.DependencyDir + "Times Document Lengths")) Directory.Delete(Globals.DependencyDir + "Times Document Lengths", true);
+            }
+        }
+    }
+}
