@@ -29,6 +29,14 @@ namespace prirofen.Tests
             }
         }
 
+        private static Preferences LoadPreferences()
+        {
+            var preferences = new Preferences();
+            string error;
+            preferences.Load(out error);
+            return preferences;
+        }
+
         private static string[] Numbers(string log)
         {
             return Regex.Matches(log, "=== [0-9]+ ===").Cast<Match>().Select(m => m.Value).ToArray();
@@ -68,9 +76,7 @@ namespace prirofen.Tests
         {
             using (var form = TestMainForm.Open())
             {
-                var preferences = new Preferences();
-                string error;
-                preferences.Load(out error);
+                var preferences = LoadPreferences();
                 var contexts = new WordsInContextForm(new WICQuery("mind", new[] { "idea" }, new string[0], 5, 5, "hume", new[] { 0 }, Globals.corpora, preferences));
                 bool paused = false;
                 contexts.rtbContexts.TextChanged += (s, e) =>
@@ -108,9 +114,7 @@ namespace prirofen.Tests
         {
             using (var form = TestMainForm.Open())
             {
-                var preferences = new Preferences();
-                string error;
-                preferences.Load(out error);
+                var preferences = LoadPreferences();
                 var query = new WICQuery("mind", new[] { "idea" }, new string[0], 5, 5, "hume", new[] { 0 }, Globals.corpora, preferences);
                 Assert.Equal(new[] { "1 0-1", "2 0-1", "3 0-4", "4 0-4" }, RunQuery(query));
 
@@ -152,9 +156,7 @@ namespace prirofen.Tests
         {
             using (var form = TestMainForm.Open())
             {
-                var preferences = new Preferences();
-                string error;
-                preferences.Load(out error);
+                var preferences = LoadPreferences();
                 var query = new WICQuery("reason", new string[0], new string[0], 5, 5, "hume", new[] { 0 }, Globals.corpora, preferences);
                 var seen = new HashSet<string>();
                 var noOmission = new Regex("^\\W*()\\W*$");

@@ -85,6 +85,8 @@ namespace prirofen.Tests
         public void Dispose()
         {
             if (!server.HasExited) server.Kill();
+            Environment.CurrentDirectory = Path.GetTempPath();
+            Directory.Delete(Root, true);
         }
     }
 
