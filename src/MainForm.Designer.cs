@@ -452,7 +452,7 @@ namespace prirofen
             this.KeyPreview = true;
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.MainForm_KeyDown);
             this.Name = "MainForm";
-            this.Text = "Shared Lexis Tool";
+            this.Text = "prirofen";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);
             this.Load += new System.EventHandler(this.MainForm_Load);
             this.pnlQuery.ResumeLayout(false);
