@@ -12,12 +12,11 @@ namespace prirofen.Tests
     {
         private const string GraphDir = "Shared Lexis Tool Graphs";
 
-        private static DDGraphForm OpenGraphs(TestMainForm form, string threshold, int interpretation, int stat = 0)
+        private static DDGraphForm OpenGraphs(TestMainForm form, string threshold, int interpretation)
         {
             form.cboWord.Text = "reason";
             form.txtThreshold.Text = threshold;
             form.cboInterpretation.SelectedIndex = interpretation;
-            form.cboStat.SelectedIndex = stat;
             GraphData drag, grid;
             PriroFenGraphData priroFen;
             SortedDictionary<int, GraphData> declines;
