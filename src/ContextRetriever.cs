@@ -367,7 +367,7 @@ class ContextRetriever
 						   Regex reFocalToken, Regex reBoundToken, Regex reOmitTokens,
 						   WICQuery query)
 	{
-		HashSet<string> ambiguousDocuments = new HashSet<string>();
+		HashSet<string> ambiguousDocuments = queryState.AmbiguousDocuments;
 		Log("\n", true);
 
 		// Starts from the saved index so a resumed run does not repeat reported contexts.

@@ -395,8 +395,13 @@ namespace prirofen
             else if (cboOutputSort.SelectedIndex > 0) outputSort.SetToNum(cboOutputSort.SelectedIndex);
         }
 
+        /// <summary>
+        /// Rewrites the output box from the lists. The places found by the last Find are dropped,
+        /// since they may no longer stand where they were.
+        /// </summary>
         internal void UpdateOutput()
         {
+            searchResults.Clear();
             OutputUpdater.UpdateOutput(outputSort, txtLexisLists, txtOutput, Globals.corpora);
         }
 

@@ -133,7 +133,7 @@ namespace prirofen
 
             // The value must end the trimmed line, so lines with trailing text after the number
             // are skipped.
-            Regex re = new Regex(@"(.*?):\s*([0-9\.]+)$");
+            Regex re = new Regex(@"(.*?):\s*([0-9\.,]+)$");
             
             string[] lines = txt.Lines.Select(x => x.Trim()).ToArray();
 
@@ -154,8 +154,8 @@ namespace prirofen
                 if (match.Success)
                 {
                     double val;
-                    // The pattern accepts strings such as "1.2.3" or a lone "."; TryParse drops
-                    // those instead of throwing.
+                    // The pattern accepts strings such as "1.2.3" or a lone "."; TryParse reads the
+                    // group separators that ToString("N2") writes and drops the rest instead of throwing.
                     if (double.TryParse(match.Groups[2].ToString(), out val))
                         ret.Add(new KeyValuePair<string, double>(match.Groups[1].ToString(), val));
                 }

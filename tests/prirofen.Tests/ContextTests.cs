@@ -76,23 +76,31 @@ namespace prirofen.Tests
         {
             using (var form = TestMainForm.Open())
             {
-                var preferences = LoadPreferences();
-                var contexts = new WordsInContextForm(new WICQuery("mind", new[] { "idea" }, new string[0], 5, 5, "hume", new[] { 0 }, Globals.corpora, preferences));
-                bool paused = false;
-                contexts.rtbContexts.TextChanged += (s, e) =>
-                {
-                    if (!paused && contexts.rtbContexts.Text.Contains("=== 1 ===")) { paused = true; contexts.TogglePause(); }
-                };
-                contexts.Show();
-                WaitFor(() => contexts.rtbContexts.Text.Contains("Operation stopped."));
+                // "the" bound to itself: a pair of places is found from both sides, the second time
+                // as the same context, as at the 9th and 10th locations
+                string[] unpaused;
+                using (var contexts = Search(form, "the", new[] { "the" }, new string[0], "hume", 0))
+                    unpaused = Numbers(contexts.rtbContexts.Text);
 
-                Assert.Equal("Resume", contexts.cmdPause.Text);
-                Assert.Equal(new[] { "=== 1 ===" }, Numbers(contexts.rtbContexts.Text));
-                contexts.TogglePause();
-                WaitFor(() => !contexts.cmdPause.Enabled);
-                Assert.Equal(new[] { "=== 1 ===", "=== 2 ===", "=== 3 ===", "=== 4 ===" }, Numbers(contexts.rtbContexts.Text));
-                Assert.Equal(4, contexts.lstSources.Items.Count);
-                contexts.Close();
+                var preferences = LoadPreferences();
+                var query = new WICQuery("the", new[] { "the" }, new string[0], 5, 5, "hume", new[] { 0 }, Globals.corpora, preferences);
+                using (var contexts = new WordsInContextForm(query))
+                {
+                    bool paused = false;
+                    contexts.rtbContexts.TextChanged += (s, e) =>
+                    {
+                        if (!paused && contexts.rtbContexts.Text.Contains("=== 8 ===")) { paused = true; contexts.TogglePause(); }
+                    };
+                    contexts.Show();
+                    WaitFor(() => contexts.rtbContexts.Text.Contains("Operation stopped."));
+
+                    Assert.Equal("Resume", contexts.cmdPause.Text);
+                    Assert.Equal(unpaused.Take(Array.IndexOf(unpaused, "=== 8 ===") + 1), Numbers(contexts.rtbContexts.Text));
+                    contexts.TogglePause();
+                    WaitFor(() => !contexts.cmdPause.Enabled);
+                    Assert.Equal(unpaused, Numbers(contexts.rtbContexts.Text));
+                    Assert.Equal(unpaused.Length, contexts.lstSources.Items.Count);
+                }
             }
         }
 

@@ -42,6 +42,9 @@ namespace prirofen.Tests
                 Assert.Equal(form.txtOutput.Text.IndexOf("\nmind") + 1, form.txtOutput.SelectionStart);
                 for (int i = 2; i < form.searchResults.Count; i++) form.FindNext();
                 Assert.Equal(6, form.txtLexisLists[1].SelectionStart);
+                // a changed box drops the places found
+                form.txtLexisLists[1].Text = "habit";
+                Assert.Equal("Nothing found: press Ctrl+F to find a text.", form.FindNext());
 
                 Assert.Equal("'nowhere' not found.", form.Find(new SearchInfo("nowhere", false)));
             }

@@ -61,6 +61,8 @@ namespace prirofen.Tests
                     Box(profiles, "txtProfile2").Text = text.Replace("\n", "\r\n");
                     string comparison = Box(profiles, "txtComparison").Text;
                     Assert.Contains("Frequency: 0.83x (17% decrease)", comparison);
+                    // values of 1,000 or more, written with group separators
+                    Assert.Contains("Frequency per million words: 1.31x (31% increase)", comparison);
                     Assert.Contains("Frequency per document: 1.25x (25% increase)", comparison);
                     Assert.Contains("Documents it appears in: 0.67x (33% decrease)", comparison);
                 }
