@@ -333,7 +333,7 @@ class ContextRetriever
 		// The word may stand alone or be wrapped in non-word characters such as
 		// punctuation: ~! @# $% ^& *( )+= :; ,< .> /? [] {} \| -` '"
 		// \W in regex represents non-word characters, so anything *but* [a-zA-Z0-9_]
-		return new Regex("^\\W*(" + word + ")\\W*$", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+		return new Regex("^\\W*(" + Regex.Escape(word) + ")\\W*$", RegexOptions.IgnoreCase | RegexOptions.Compiled);
 	}
 
 	// --------------------------------------------------------------------------
@@ -346,7 +346,7 @@ class ContextRetriever
 		// With an empty array nothing matches: an empty alternation would match every token made
 		// only of non-word characters, and so drop every context as omitted.
 		if (words.Length == 0) return new Regex("(?!)");
-		return new Regex("^\\W*(" + String.Join("|", words) + ")\\W*$", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+		return new Regex("^\\W*(" + String.Join("|", words.Select(Regex.Escape)) + ")\\W*$", RegexOptions.IgnoreCase | RegexOptions.Compiled);
 	}
 
 	// --------------------------------------------------------------------------
@@ -490,8 +490,7 @@ class ContextRetriever
 		Application.DoEvents();
 		if (cancelBit)
 		{
-			// Aborting lets a pause stop a download in progress; DownloadFileFromWWW passes false
-			// because it handles the thread itself.
+			// Aborting lets a pause stop a download in progress; a resume downloads the index again.
 			if(terminateThread && tid1 != null && tid1.IsAlive) tid1.Abort();
 			Log("Operation stopped.", true);
 			LogCountCombos();
@@ -596,8 +595,6 @@ class ContextRetriever
 
 			try
 			{
-				Log("Downloading index for '" + wd + "'...", false);
-				
 				bool success = DownloadFileFromWWW(fileUrl, sourcePath);
 				if (!success) return false;
 
@@ -688,7 +685,7 @@ class ContextRetriever
 				if (x == 6)
 				{
 					// Check for button push
-					if (WasCancelled(false))
+					if (WasCancelled())
 					{
 						nameResponse.Close();
 						return false;
@@ -730,8 +727,9 @@ class ContextRetriever
 			// Any error, including a 404 that GetResponse raises as an exception, lands in the
 			// catch and returns false.
 			response = request.GetResponse() as HttpWebResponse;
+			bool found = response.StatusCode == HttpStatusCode.OK;
 			response.Close();
-			return response.StatusCode == HttpStatusCode.OK;
+			return found;
 		}
 		catch
 		{

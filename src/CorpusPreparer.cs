@@ -35,9 +35,9 @@ class CorpusPreparer
 	// --------------------------------------------------------------------------
 	public void StripPrefixesFromFreqFiles(string prefix, string indir)
 	{
-		// The prefix goes into the pattern unescaped. Group 1 holds the digits after the prefix
-		// and group 2 any letter or dot suffix, which the rename drops.
-		Regex reFindMergedFiles = new Regex(prefix + "([0-9]+)([a-z\\.]*)_freqs\\.txt$");
+		// The prefix goes into the pattern unescaped. Group 1 holds the two year digits after the
+		// prefix, and the digits after them and group 2, any letter or dot suffix, are dropped.
+		Regex reFindMergedFiles = new Regex(prefix + "([0-9]{2})[0-9]+([a-z\\.]*)_freqs\\.txt$");
 
 		// Written to only work with 2-digit separate files 
 		// (16801_freqs.txt --> 1680_freqs.txt)
@@ -51,7 +51,7 @@ class CorpusPreparer
 			{
 				// Replace swaps only the matched file name and keeps the directory part of the
 				// path.
-				string s = reFindMergedFiles.Replace(paths[i], findYear.Groups[1].ToString() + "_freqs.txt");
+				string s = reFindMergedFiles.Replace(paths[i], prefix + findYear.Groups[1].ToString() + "_freqs.txt");
 
 				// File.Move throws if the target name already exists.
 				File.Move(paths[i], s);
@@ -159,7 +159,9 @@ class CorpusPreparer
 	// Map from each Scottish publisher to their total number of tokens
 	public void WriteScottishPublishersINIFile()
 	{
-		string[] paths = Directory.GetFiles(Globals.DependencyDir + @"Scottish publisher Ns");
+		// The output file of an earlier run lies in the same folder and is not read.
+		string[] paths = Directory.GetFiles(Globals.DependencyDir + @"Scottish publisher Ns")
+			.Where(x => Path.GetFileName(x) != "for ini file.txt").ToArray();
 		// Group 1 is the count and group 2 the chunk number taken from a name ending "-<n>.txt".
 		Regex hasChunkCount = new Regex(@"\s+([0-9]+).*-([0-9]+)\.txt", RegexOptions.Compiled);
 		Regex hasTotalCount = new Regex(@"\s+([0-9]+)\s+total$", RegexOptions.Compiled);
@@ -194,8 +196,8 @@ class CorpusPreparer
 				}
 
 				sw.WriteLine(name + ",0," + totN + ",n,y,y,Y,5/10/20/30/40/50/60/70/80/90/100");
-				// Chunk keys are strings, so they sort by text; for example "10" comes before "9".
-				foreach (var kv in development.OrderBy(x => x.Key))
+				// Chunk keys sort by number, so "9" comes before "10".
+				foreach (var kv in development.OrderBy(x => int.Parse(x.Key)))
 				{
 					sw.WriteLine("~" + name + " " + kv.Key + ",0," + kv.Value + ",n,y,y");
 				}

@@ -225,7 +225,8 @@ namespace prirofen
                RectangleF r = new RectangleF(x + GridLeftMargin + GridVertWellWidth, y + gridTop + GridHorzWellHeight, w, h);
                double proportion = data.Points[i].X;
                string label = proportion.ToString("P2") + "\n" + data.Points[i].Y.ToString() + " words";
-               g.FillRectangle(new SolidBrush(ToColor(proportion)), r.X, r.Y, r.Width, r.Height);
+               using (Brush cellBrush = new SolidBrush(ToColor(proportion)))
+                  g.FillRectangle(cellBrush, r.X, r.Y, r.Width, r.Height);
                g.DrawString(label, this.gridCellFont, Brushes.Black, r, sfHeaderFooter);
                x += w;
                i++;
@@ -345,8 +346,11 @@ namespace prirofen
             // the saved PNG matches what is on screen.
             Bitmap bitmap = new Bitmap(this.picGridGraph.Width, this.picGridGraph.Height);
             Graphics g = Graphics.FromImage(bitmap);
+            Image previous = this.picGridGraph.Image;
             this.picGridGraph.Image = bitmap;
+            previous?.Dispose();
             this.DrawGridGraph(this.gridData, g, false);  // already brought to front, so don't bring again
+            g.Dispose();
             this.picGridGraph.Image.Save(gridDir + this.GetImageFileName(data, decFormat, false), ImageFormat.Png);
          }
          else // decline graphs

@@ -1,4 +1,5 @@
 using System.Net;
+using System.Threading;
 
 namespace prirofen
 {
@@ -23,7 +24,12 @@ class DownloadThread
 		using (var client = new WebClient()) {
 			// Writes straight to outfile as bytes arrive, which is what lets the caller read the
 			// partial length.
-			client.DownloadFile(url, outfile);
+			try {
+				client.DownloadFile(url, outfile);
+			}
+			catch (WebException e) when (e.InnerException is ThreadAbortException) {
+				// A pause aborts this thread; Mono hands the abort on inside a WebException.
+			}
 		}   
 	}   
 }

@@ -18,15 +18,14 @@ namespace prirofen
                     // "a_idx.gz". Any existing output is overwritten.
                     using (FileStream outFile = File.Create(fi.FullName.Remove(fi.FullName.Length - 4) + ".gz"))
                     {
-                        using (GZipStream Compress = new GZipStream(outFile, CompressionMode.Compress))
+                        using (GZipStream Compress = new GZipStream(outFile, CompressionMode.Compress, true))
                         {
                             inFile.CopyTo(Compress);
-
-                            // outFile.Length is read before the gzip stream is disposed, so it may
-                            // not yet include all compressed bytes.
-                            Console.WriteLine("Compressed {0} from {1} to {2} bytes.",
-                                fi.Name, fi.Length.ToString(), outFile.Length.ToString());
                         }
+
+                        // Read once the gzip stream is disposed, so all compressed bytes are counted.
+                        Console.WriteLine("Compressed {0} from {1} to {2} bytes.",
+                            fi.Name, fi.Length.ToString(), outFile.Length.ToString());
                     }
                 }
             }

@@ -59,11 +59,12 @@ namespace prirofen
                     }
                     else
                     {
-                        // The header keeps every line up to and including the separator line
-                        // itself.
-                        headerTextBox = headerTextBox + line + "\r\n";
+                        // The header keeps every line up to the separator line, which ToString
+                        // writes again.
                         if (line == "--------")
                             stillInHeader = false;
+                        else
+                            headerTextBox = headerTextBox + (headerTextBox == "" ? "" : "\r\n") + line;
                     }
                 }
                 list.SetHeaderToTextOfPreviouslyCreatedHeader(headerTextBox);

@@ -76,7 +76,8 @@ namespace prirofen
                     }
                     else if (thisYear < year)
                     {
-                        continue;
+                        // The pending entry belongs to a year that was not asked for; it is
+                        // dropped and the reader reads on below.
                     }
                     else if (thisYear > year)
                     {

@@ -28,6 +28,8 @@ namespace prirofen
 
 
             List<double> proportionsAboveCurve = new List<double>();
+            // Parse warnings of the lists are appended to this, and the statistics after them.
+            txtOutput.Text = "";
 
             // Lists are numbered by on-screen position, left to right, among visible boxes only,
             // so "list 2" means the second visible box from the left.
@@ -153,7 +155,7 @@ namespace prirofen
 
 
             sbStats.AppendLine(sb.ToString());
-            txtOutput.Text = sbStats.ToString();
+            txtOutput.Text += sbStats.ToString();
             txtOutput.SelectionStart = 0;
         }
 

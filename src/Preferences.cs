@@ -40,9 +40,9 @@ namespace prirofen
                     {
                         while (!sr.EndOfStream)
                         {
-                            // Trim also removes a trailing tab, so "key\t" becomes "key" and then
-                            // fails on bits[1].
-                            string line=sr.ReadLine().Trim();
+                            // Only spaces are trimmed, so an empty value saved as "key\t" keeps its
+                            // tab.
+                            string line=sr.ReadLine().Trim(' ');
 
                             if (line=="")
                             {

@@ -42,9 +42,9 @@ namespace prirofen
     /// </summary>
     private double UpdateDerivative(List<KeyValuePair<string, Lex>> top)
     {
-      // Only positive measures are kept, because their logarithms are taken. Ranks 1..n follow
-      // list order, so the list must arrive already sorted.
-      double[] y = top.Select(x => x.Value.Measure).Where(v => v > 0).ToArray();
+      // Only positive, finite measures are kept, because their logarithms are taken. Ranks 1..n
+      // follow list order, so the list must arrive already sorted.
+      double[] y = top.Select(x => x.Value.Measure).Where(v => v > 0 && !double.IsInfinity(v)).ToArray();
       double[] x = Enumerable.Range(1, y.Length).Select(i => (double)i).ToArray();
 
       // Perform log of x

@@ -38,7 +38,7 @@ namespace prirofen
         public Supercorpus DeepClone()
         {
             var clone = new Supercorpus();
-            clone.Subcorpora = Subcorpora;
+            clone.Subcorpora = new List<Subcorpus>(Subcorpora);
             clone.SelectedStartIndex = SelectedStartIndex;
             clone.SelectedEndIndex = SelectedEndIndex;
             clone.SelectedStartYear = SelectedStartYear;

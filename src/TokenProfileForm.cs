@@ -87,8 +87,9 @@ namespace prirofen
 
         /// <summary>
         /// Only keys found in both profiles get a line, and the first occurrence of a key in
-        /// profile 1 drives the order. Ratios read as profile 2 over profile 1, so 4 against 2
-        /// gives "2.00x (100% increase)" and 1 against 2 gives "0.50x (50% decrease)".
+        /// profile 1 drives the order; a key repeated in profile 2 takes its first value. Ratios
+        /// read as profile 2 over profile 1, so 4 against 2 gives "2.00x (100% increase)" and 1
+        /// against 2 gives "0.50x (50% decrease)".
         /// </summary>
         private void UpdateComparisonBox()
         {
@@ -96,7 +97,7 @@ namespace prirofen
             var vals2 = GetValuesFromTextbox(txtProfile2);
 
             // ignore the order of the ngram counts for now
-            Dictionary<string, double> dict2 = vals2.ToDictionary(keyItem => keyItem.Key, valueItem => valueItem.Value);
+            Dictionary<string, double> dict2 = vals2.GroupBy(keyItem => keyItem.Key).ToDictionary(group => group.Key, group => group.First().Value);
 
             string report = "Ratios\r\n*********************\r\n\r\n";
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
@@ -104,6 +105,100 @@ namespace prirofen.Tests
             }
         }
 
+        /// <summary>
+        /// Passes requests on to the sample server, but sends the first index file a byte at a
+        /// time, and notes when the program stops reading it.
+        /// </summary>
+        private sealed class SlowFirstIndex : IDisposable
+        {
+            private readonly HttpListener listener = new HttpListener();
+            private readonly string target;
+            private int indexGets;
+            public string Url { get; private set; }
+            public volatile bool Dropped;
+
+            public SlowFirstIndex(string target)
+            {
+                this.target = target;
+                Url = "http://127.0.0.1:" + CorpusServer.FreePort() + "/";
+                listener.Prefixes.Add(Url);
+                listener.Start();
+                new Thread(Listen) { IsBackground = true }.Start();
+            }
+
+            private void Listen()
+            {
+                try
+                {
+                    while (true)
+                    {
+                        var c = listener.GetContext();
+                        ThreadPool.QueueUserWorkItem(_ => Answer(c));
+                    }
+                }
+                catch (HttpListenerException) { }
+            }
+
+            private void Answer(HttpListenerContext c)
+            {
+                byte[] body;
+                try { using (var client = new WebClient()) body = client.DownloadData(target + c.Request.Url.AbsolutePath.TrimStart('/')); }
+                catch (WebException) { c.Response.StatusCode = 404; c.Response.Close(); return; }
+                c.Response.ContentLength64 = body.Length;
+                bool slow = c.Request.HttpMethod == "GET" && c.Request.Url.AbsolutePath.Contains("/indices/") && Interlocked.Increment(ref indexGets) == 1;
+                try
+                {
+                    if (c.Request.HttpMethod == "HEAD") { }
+                    else if (!slow) c.Response.OutputStream.Write(body, 0, body.Length);
+                    else foreach (byte b in body) { c.Response.OutputStream.Write(new[] { b }, 0, 1); c.Response.OutputStream.Flush(); Thread.Sleep(300); }
+                    c.Response.Close();
+                }
+                catch (Exception) { Dropped = true; }
+            }
+
+            public void Dispose()
+            {
+                listener.Close();
+            }
+        }
+
+        [Fact]
+        public void PauseWhileAnIndexDownloadsStopsTheDownload()
+        {
+            using (var form = TestMainForm.Open())
+            using (var server = new SlowFirstIndex(Corpus.WebDirectory))
+            {
+                string webDirectory = Corpus.WebDirectory;
+                Corpus.WebDirectory = server.Url;
+                try
+                {
+                    foreach (string file in Directory.GetFiles(Idx.GetCurrentDownloadDir("hume"), "custom_idx*")) File.Delete(file);
+                    var query = new WICQuery("custom", new string[0], new string[0], 5, 5, "hume", new[] { 0 }, Globals.corpora, LoadPreferences());
+                    using (var contexts = new WordsInContextForm(query))
+                    {
+                        bool paused = false;
+                        contexts.rtbContexts.TextChanged += (s, e) =>
+                        {
+                            if (!paused && contexts.rtbContexts.Text.Contains("Downloading index for 'custom'")) { paused = true; contexts.TogglePause(); }
+                        };
+                        contexts.Show();
+                        WaitFor(() => contexts.rtbContexts.Text.Contains("Operation stopped."));
+                        WaitFor(() => server.Dropped);
+                        Assert.True(server.Dropped);
+
+                        contexts.TogglePause();
+                        WaitFor(() => !contexts.cmdPause.Enabled);
+                        // "custom" 6 times in three documents
+                        Assert.Equal(Enumerable.Range(1, 6).Select(i => "=== " + i + " ==="), Numbers(contexts.rtbContexts.Text));
+                    }
+                }
+                finally
+                {
+                    Corpus.WebDirectory = webDirectory;
+                }
+            }
+        }
+
         private static List<string> RunQuery(WICQuery query)
         {
             var sources = new List<string>();
@@ -155,8 +250,14 @@ namespace prirofen.Tests
             Assert.Equal(new[] { 1, 17 }, liberty.ReadIndices(1650)[2].OrderBy(x => x));
             Assert.Empty(liberty.ReadIndices(1651));
             Assert.Equal(new[] { 26 }, liberty.ReadIndices(1652)[1]);
+
+            // a year left out: its entries are passed over
+            var of = new NgramIndexStream("of", dir);
+            of.ReadIndices(1650);
+            Assert.Equal(new[] { 5, 12, 18 }, of.ReadIndices(1652)[2].OrderBy(x => x));
             ofGod.Close();
             liberty.Close();
+            of.Close();
         }
 
         [Fact]

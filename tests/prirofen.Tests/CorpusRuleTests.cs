@@ -73,12 +73,14 @@ namespace prirofen.Tests
                 preferences.Load(out error);
                 Assert.Null(error);
                 preferences.Update("windowSize", "7");
+                preferences.Update("includeNumbers", "");
                 preferences.Save(out error);
                 Assert.Null(error);
 
                 var reloaded = new Preferences();
                 reloaded.Load(out error);
                 Assert.Equal(7, reloaded.GetIntPreference("windowSize"));
+                Assert.Equal("", reloaded.GetPreference("includeNumbers"));
                 Assert.Equal(25, reloaded.GetIntPreference("contextRangePadding"));
                 Assert.StartsWith("http://127.0.0.1:", reloaded.GetPreference("webDirectory"));
                 Assert.Throws<Exception>(() => reloaded.GetPreference("noSuchKey"));

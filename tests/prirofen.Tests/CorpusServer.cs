@@ -60,7 +60,7 @@ namespace prirofen.Tests
             return process;
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();

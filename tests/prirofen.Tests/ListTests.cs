@@ -25,7 +25,9 @@ namespace prirofen.Tests
 
                 Assert.Equal(Globals.DownloadedListColor, form.activeList.BackColor);
                 var list = Parse(form.activeList.Text);
-                Assert.Equal("reason, freq 6, Window size 5, Corpus hume\r\n--------\r\n", list.Header);
+                Assert.Equal("reason, freq 6, Window size 5, Corpus hume", list.Header);
+                // written back, the list reads the same again
+                Assert.Equal(list.ToString(), Parse(list.ToString()).ToString());
                 // "reason" 6 times, "only" 3 times, twice within 5 tokens of each other ("Reason is and
                 // ought only", "reason only shows"), 212 words: 2 / (6 * 3 * 10 / 212) = 2.35556
                 Assert.Equal("only", list.List[0].Word);
@@ -45,7 +47,7 @@ namespace prirofen.Tests
                 form.GetList("people", "2", 1);
 
                 var list = Parse(form.activeList.Text);
-                Assert.Equal("people, freq 4, Distance 5, Years 1651-1652, Corpus EEBO\r\n--------\r\n", list.Header);
+                Assert.Equal("people, freq 4, Distance 5, Years 1651-1652, Corpus EEBO", list.Header);
                 // 1652: "the people , and the people should have liberty": "liberty" lies 3 to 7 tokens
                 // from both; with 1650 it would be 4 (twice "the liberty of the people").
                 // 1651-1652 hold 135 words: 2 / (4 * 1 * 10 / 135) = 6.75

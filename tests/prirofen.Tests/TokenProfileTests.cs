@@ -65,6 +65,10 @@ namespace prirofen.Tests
                     Assert.Contains("Frequency per million words: 1.31x (31% increase)", comparison);
                     Assert.Contains("Frequency per document: 1.25x (25% increase)", comparison);
                     Assert.Contains("Documents it appears in: 0.67x (33% decrease)", comparison);
+
+                    // a label given twice in the second profile: its first value counts
+                    Box(profiles, "txtProfile2").Text = text.Replace("\n", "\r\n") + "Frequency: 60\r\n";
+                    Assert.Contains("Frequency: 0.83x (17% decrease)", Box(profiles, "txtComparison").Text);
                 }
             }
         }
