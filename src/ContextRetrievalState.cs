@@ -10,7 +10,7 @@ namespace prirofen
     {
         public int CurrentCoocLocationIndex { get; set; }
 
-        public HashSet<string> AmbiguousDocuments { get; set; } = new HashSet<string>();
+        public HashSet<string> ContextKeysSeen { get; set; } = new HashSet<string>();
 
         public ContextRetrievalState() : base()
         {

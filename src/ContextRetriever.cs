@@ -7,7 +7,6 @@ using System.Net;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
-using Extensions = prirofen.Extensions;
 
 namespace prirofen
 {
@@ -34,7 +33,7 @@ class ContextRetriever
 	 /// <summary>
 	 /// Only set while an index download runs; WasCancelled aborts it when asked to.
 	 /// </summary>
-	 Thread tid1 = null;
+	 Thread downloadThread = null;
 
 	// ----------------------------------------------------------------------
 	// User-set and getable field definitions 
@@ -127,7 +126,7 @@ class ContextRetriever
 		ProcessedStopStart?.Invoke(this, new EventArgs());
 		if (query != null)
 		{
-			bool success = TryFindContexts(query);
+			TryFindContexts(query);
 		}
 	}
 
@@ -367,14 +366,14 @@ class ContextRetriever
 						   Regex reFocalToken, Regex reBoundToken, Regex reOmitTokens,
 						   WICQuery query)
 	{
-		HashSet<string> ambiguousDocuments = queryState.AmbiguousDocuments;
+		HashSet<string> contextKeysSeen = queryState.ContextKeysSeen;
 		Log("\n", true);
 
 		// Starts from the saved index so a resumed run does not repeat reported contexts.
 		for (int i = queryState.CurrentCoocLocationIndex; i < coocLocations.Count; i++)
 		{
-			Context c = new Context();
-			bool goodContext = Context.TryGetContext(coocLocations[i], query, out c, ref ambiguousDocuments, reOmitTokens);
+			Context c;
+			bool goodContext = Context.TryGetContext(coocLocations[i], query, out c, ref contextKeysSeen, reOmitTokens);
 			if (goodContext)
 			{
 				// One-based number shown to the user and passed along with the source.
@@ -491,7 +490,7 @@ class ContextRetriever
 		if (cancelBit)
 		{
 			// Aborting lets a pause stop a download in progress; a resume downloads the index again.
-			if(terminateThread && tid1 != null && tid1.IsAlive) tid1.Abort();
+			if(terminateThread && downloadThread != null && downloadThread.IsAlive) downloadThread.Abort();
 			Log("Operation stopped.", true);
 			LogCountCombos();
 			ProcessedStopStart?.Invoke(this, new EventArgs());
@@ -561,13 +560,13 @@ class ContextRetriever
 	// --------------------------------------------------------------------------
 	bool TryGetIndexFiles(HashSet<string> words)
 	{
-		string interfix = "_idx.txt.part";
+		string interfix = Idx.Suffix + ".part";
 		string downloadDir = Idx.GetCurrentDownloadDir(query.Corpus.AsIndexCorpus());
 
 		foreach (string wd in words)
 		{
 			// An existing .gz index is reused, so nothing is downloaded for it.
-			if (File.Exists(downloadDir + wd + "_idx.txt.gz"))
+			if (File.Exists(downloadDir + wd + Idx.GZSuffix))
 			{
 				Log("Found index for '" + wd + "'.", true);
 				continue;
@@ -591,7 +590,7 @@ class ContextRetriever
 			string word2 = wd.Length > 2 ? wd.Substring(0, 2) : wd;
 			string fileUrl = Corpus.WebDirectory 
 				+ "indices/" + query.Corpus.AsIndexCorpus() + "-index/" 
-				+ word2 + "/" + wd + "_idx.txt.gz";
+				+ word2 + "/" + wd + Idx.GZSuffix;
 
 			try
 			{
@@ -602,7 +601,7 @@ class ContextRetriever
 
 				// Move the downloaded file out of "*.part" status as we want
 				// to use the index elsewhere and not conflict with it
-				string indexGzPath = downloadDir + wd + "_idx.txt.gz";
+				string indexGzPath = downloadDir + wd + Idx.GZSuffix;
 				// If another download already produced the .gz, the new .part file is left where
 				// it is.
 				if (!File.Exists(indexGzPath))
@@ -632,10 +631,10 @@ class ContextRetriever
 		foreach (string wd in words)
 		{
 			// An existing unzipped index is reused as it is.
-			if (!File.Exists(downloadDir + wd + "_idx.txt"))
+			if (!File.Exists(downloadDir + wd + Idx.Suffix))
 			{
-				string pathgz = downloadDir + wd + "_idx.txt.gz";
-				Log("Unzipping " + wd + "_idx.txt.gz...", true);
+				string pathgz = downloadDir + wd + Idx.GZSuffix;
+				Log("Unzipping " + wd + Idx.GZSuffix + "...", true);
 				Gzip.Decompress(new FileInfo(pathgz));
 
 				if (WasCancelled())
@@ -671,11 +670,11 @@ class ContextRetriever
 			// 2.5.
 			Log(" (" + (remoteFileSize/1000000).ToString("F1") + " MB) ", true);
 			DownloadThread dlThread = new DownloadThread(url, outfile);
-			tid1 = new Thread(dlThread.Thread1);
-			tid1.Start();
+			downloadThread = new Thread(dlThread.Download);
+			downloadThread.Start();
 
 			int x = 0;
-			while (tid1.IsAlive)
+			while (downloadThread.IsAlive)
 			{
 				Thread.Sleep(500);
 				Log(".", false);

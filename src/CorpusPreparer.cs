@@ -51,10 +51,10 @@ class CorpusPreparer
 			{
 				// Replace swaps only the matched file name and keeps the directory part of the
 				// path.
-				string s = reFindMergedFiles.Replace(paths[i], prefix + findYear.Groups[1].ToString() + "_freqs.txt");
+				string newPath = reFindMergedFiles.Replace(paths[i], prefix + findYear.Groups[1].ToString() + "_freqs.txt");
 
 				// File.Move throws if the target name already exists.
-				File.Move(paths[i], s);
+				File.Move(paths[i], newPath);
 			}
 		}
 	}
@@ -170,7 +170,7 @@ class CorpusPreparer
 		{
 			foreach (string path in paths)
 			{
-				Dictionary<string, string> development = new Dictionary<string, string>();
+				Dictionary<string, string> chunkCounts = new Dictionary<string, string>();
 				string totN = "";
 				string name = Path.GetFileName(path).Replace("-counts.txt", "");
 				using (StreamReader sr = new StreamReader(path))
@@ -182,7 +182,7 @@ class CorpusPreparer
 						if (find.Success)
 						{
 							// A duplicate chunk number makes Add throw.
-							development.Add(find.Groups[2].Value, find.Groups[1].Value);
+							chunkCounts.Add(find.Groups[2].Value, find.Groups[1].Value);
 							continue;
 						}
 						find = hasTotalCount.Match(line);
@@ -197,7 +197,7 @@ class CorpusPreparer
 
 				sw.WriteLine(name + ",0," + totN + ",n,y,y,Y,5/10/20/30/40/50/60/70/80/90/100");
 				// Chunk keys sort by number, so "9" comes before "10".
-				foreach (var kv in development.OrderBy(x => int.Parse(x.Key)))
+				foreach (var kv in chunkCounts.OrderBy(x => int.Parse(x.Key)))
 				{
 					sw.WriteLine("~" + name + " " + kv.Key + ",0," + kv.Value + ",n,y,y");
 				}
@@ -263,7 +263,7 @@ class CorpusPreparer
 		// Get words found in ECCO corpus freqs file
 		HashSet<string> vocab = new HashSet<string>();
 		// The HashSet gives quick lookups, and this list keeps the file's order for the output.
-		List<string> vocab2 = new List<string>(); // Save order
+		List<string> orderedVocab = new List<string>(); // Save order
 		using (StreamReader sr = new StreamReader(Globals.DependencyDir + "ECCO_freqs.txt"))
 		{
 			while (!sr.EndOfStream)
@@ -275,7 +275,7 @@ class CorpusPreparer
 				string[] toks = line.Split('\t');
 
 				vocab.Add(toks[0]);
-				vocab2.Add(toks[0]);
+				orderedVocab.Add(toks[0]);
 			}
 		}
 
@@ -318,7 +318,7 @@ class CorpusPreparer
 		// Report writing summed freqs tallies
 		// ----------------------------------------------------------------------
 		using (StreamWriter sw = new StreamWriter(Globals.DependencyDir + eccoBasedCorpus + "_freqs.txt")) {
-			foreach (var wd in vocab2) {
+			foreach (var wd in orderedVocab) {
 				if (totFreqs.ContainsKey(wd)) {
 					sw.WriteSepLine("\t", wd, totFreqs[wd]);
 				} else {

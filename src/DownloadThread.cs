@@ -19,7 +19,7 @@ class DownloadThread
 	}
 
 	// This thread gets the data file   
-	public void Thread1()
+	public void Download()
 	{ 
 		using (var client = new WebClient()) {
 			// Writes straight to outfile as bytes arrive, which is what lets the caller read the

@@ -18,9 +18,9 @@ namespace prirofen
                     // "a_idx.gz". Any existing output is overwritten.
                     using (FileStream outFile = File.Create(fi.FullName.Remove(fi.FullName.Length - 4) + ".gz"))
                     {
-                        using (GZipStream Compress = new GZipStream(outFile, CompressionMode.Compress, true))
+                        using (GZipStream compressionStream = new GZipStream(outFile, CompressionMode.Compress, true))
                         {
-                            inFile.CopyTo(Compress);
+                            inFile.CopyTo(compressionStream);
                         }
 
                         // Read once the gzip stream is disposed, so all compressed bytes are counted.

@@ -19,13 +19,13 @@ namespace prirofen
             error = null;
             // Boxes under Mono end lines with "\n" alone; the parsing below expects "\r\n".
             text = text.Replace("\r\n", "\n").Replace("\n", "\r\n");
-            if (text.StartsWith("No results"))
+            if (text.StartsWith(Globals.NoResults))
             {
                 var list = new LexList(corpora);
                 list.SetHeaderToNoResults();
                 return list;
             }
-            else if (text.Contains("\n--------\r"))
+            else if (text.Contains("\n" + Globals.HeaderSeparator + "\r"))
             {
                 LexList list = new LexList(corpora);
 
@@ -61,7 +61,7 @@ namespace prirofen
                     {
                         // The header keeps every line up to the separator line, which ToString
                         // writes again.
-                        if (line == "--------")
+                        if (line == Globals.HeaderSeparator)
                             stillInHeader = false;
                         else
                             headerTextBox = headerTextBox + (headerTextBox == "" ? "" : "\r\n") + line;
@@ -136,7 +136,7 @@ namespace prirofen
 
         internal void SetHeaderToNoResults()
         {
-            Header = "No results";
+            Header = Globals.NoResults;
         }
 
         internal void SetHeader(string word, int focalFreq, string winSizeOrDistance, int winSize, Corpus corpus)
@@ -304,7 +304,7 @@ namespace prirofen
         {
             var sb = new System.Text.StringBuilder();
             sb.AppendLine(Header);
-            sb.AppendLine("--------");
+            sb.AppendLine(Globals.HeaderSeparator);
             var words = list.Select(x => x.Word);
             // An empty list still prints the header and separator; Max would throw on an empty
             // sequence.
@@ -320,26 +320,26 @@ namespace prirofen
                 // Each column is as wide as its longest value plus two spaces; e.g. words "a" and
                 // "love" give a width of 6, so "a" gets 5 spaces. Columns print as word, measure,
                 // frequency, cooc, the order ExpectedFormat reads.
-                int firstDist = maxLength + 2;
-                int secondDist = maxLengthFrequency + 2;
-                int thirdDist = maxLengthMeasure + 2;
+                int wordColumnWidth = maxLength + 2;
+                int frequencyColumnWidth = maxLengthFrequency + 2;
+                int measureColumnWidth = maxLengthMeasure + 2;
 
-                // All four sequences are projections of the same list, so advancing them with e0
-                // keeps them in step.
-                using (var e0 = words.GetEnumerator())
-                using (var e1 = measures.GetEnumerator())
-                using (var e2 = frequencies.GetEnumerator())
-                using (var e3 = cooc.GetEnumerator())
+                // All four sequences are projections of the same list, so advancing them with the
+                // word enumerator keeps them in step.
+                using (var wordEnumerator = words.GetEnumerator())
+                using (var measureEnumerator = measures.GetEnumerator())
+                using (var frequencyEnumerator = frequencies.GetEnumerator())
+                using (var coocEnumerator = cooc.GetEnumerator())
                 {
-                    while (e0.MoveNext())
+                    while (wordEnumerator.MoveNext())
                     {
-                        e1.MoveNext();
-                        e2.MoveNext();
-                        e3.MoveNext();
-                        sb.AppendLine(e0.Current + new string(' ', firstDist - e0.Current.Length)
-                            + e1.Current + new string(' ', thirdDist - e1.Current.Length)
-                            + e2.Current + new string(' ', secondDist - e2.Current.Length)
-                            + e3.Current);
+                        measureEnumerator.MoveNext();
+                        frequencyEnumerator.MoveNext();
+                        coocEnumerator.MoveNext();
+                        sb.AppendLine(wordEnumerator.Current + new string(' ', wordColumnWidth - wordEnumerator.Current.Length)
+                            + measureEnumerator.Current + new string(' ', measureColumnWidth - measureEnumerator.Current.Length)
+                            + frequencyEnumerator.Current + new string(' ', frequencyColumnWidth - frequencyEnumerator.Current.Length)
+                            + coocEnumerator.Current);
                     }
                 }
             }

@@ -13,10 +13,10 @@ namespace prirofen
     {
         public int Order { get; private set; }
         public string Ngram { get; private set; }
-        List<StreamReader> srs = new List<StreamReader>();
+        List<StreamReader> readers = new List<StreamReader>();
         string[] ngramTokens;
-        string[] leftOff;
-        string[] leftOff2;
+        string[] leftOffHeaders;
+        string[] leftOffPositions;
         string downloadDir = "";
 
         public NgramIndexStream(string ngram, string downloadDir)
@@ -29,50 +29,51 @@ namespace prirofen
             this.downloadDir = downloadDir;
             // Releases readers from any earlier Open. In the constructor the list is still empty.
             Close();
-            srs.Clear();
+            readers.Clear();
             ngram = ngram.CondenseWhitespace();
             this.Ngram = ngram;
             ngramTokens = ngram.Split(' ');
-            leftOff = new string[ngramTokens.Length];
-            leftOff2 = new string[ngramTokens.Length];
+            leftOffHeaders = new string[ngramTokens.Length];
+            leftOffPositions = new string[ngramTokens.Length];
             this.Order = ngramTokens.Length;
             foreach (string token in ngramTokens)
             {
                 // Each token needs a file "<token>_idx.txt". downloadDir is joined by
                 // concatenation, so it must end with a separator.
-                srs.Add(new StreamReader(downloadDir + token + "_idx.txt"));
+                readers.Add(new StreamReader(downloadDir + token + Idx.Suffix));
             }
         }
 
         public Dictionary<int, HashSet<int>> ReadIndices(int year)
         {
-            var toks = new Dictionary<string, Dictionary<int, HashSet<int>>>();
+            var tokensToDocIDsToIndices = new Dictionary<string, Dictionary<int, HashSet<int>>>();
 
             for (int i = 0; i < Order; i++)
             {
                 string token = ngramTokens[i];
                 // A repeated token is read only once; later positions reuse its results and their
                 // own readers stay unread.
-                if (toks.ContainsKey(token))
+                if (tokensToDocIDsToIndices.ContainsKey(token))
                     continue;
 
-                toks.Add(token, new Dictionary<int, HashSet<int>>());
-                if (leftOff[i] == null)
+                tokensToDocIDsToIndices.Add(token, new Dictionary<int, HashSet<int>>());
+                if (leftOffHeaders[i] == null)
                 {
                     // The first call expects each file to open with a blank line.
-                    string blankLine = srs[i].ReadLine();
+                    string blankLine = readers[i].ReadLine();
                     if (blankLine != "")
                         SanityCheck.AssertFailed();
                 }
                 else
                 {
-                    // leftOff holds the entry header read past on the previous call, and leftOff2
-                    // its position line. If it belongs to this year, log it before reading on.
-                    int thisYear = YearFromLine(leftOff[i]);
+                    // leftOffHeaders holds the entry header read past on the previous call, and
+                    // leftOffPositions its position line. If it belongs to this year, add its
+                    // indices before reading on.
+                    int thisYear = YearFromLine(leftOffHeaders[i]);
                     if (thisYear == year)
                     {
-                        int docID = DocIDFromLine(leftOff[i]);
-                        Log(leftOff2[i], docID, token, ref toks);
+                        int docID = DocIDFromLine(leftOffHeaders[i]);
+                        AddIndices(leftOffPositions[i], docID, token, ref tokensToDocIDsToIndices);
                     }
                     else if (thisYear < year)
                     {
@@ -87,22 +88,22 @@ namespace prirofen
                     }
                 }
 
-                while (!srs[i].EndOfStream)
+                while (!readers[i].EndOfStream)
                 {
                     // Entries are line pairs: a header holding year and docID, then the
                     // space-separated positions.
-                    leftOff[i] = srs[i].ReadLine();
-                    leftOff2[i] = srs[i].ReadLine();
-                    int thisYear = YearFromLine(leftOff[i]);
+                    leftOffHeaders[i] = readers[i].ReadLine();
+                    leftOffPositions[i] = readers[i].ReadLine();
+                    int thisYear = YearFromLine(leftOffHeaders[i]);
                     if (thisYear == year)
                     {
-                        int docID = DocIDFromLine(leftOff[i]);
-                        Log(leftOff2[i], docID, token, ref toks);
+                        int docID = DocIDFromLine(leftOffHeaders[i]);
+                        AddIndices(leftOffPositions[i], docID, token, ref tokensToDocIDsToIndices);
                     }
                     else if (thisYear > year)
                     {
                         // The first later-year entry has been consumed already; it waits in
-                        // leftOff for the next call.
+                        // leftOffHeaders for the next call.
                         break;
                     }
                 }
@@ -114,14 +115,14 @@ namespace prirofen
             var result = new Dictionary<int, HashSet<int>>();
             if (Order == 1)
             {
-                result = toks[ngramTokens[0]];
+                result = tokensToDocIDsToIndices[ngramTokens[0]];
             }
             else
             {
                 // Start by making list of docIDs that appear in all lists of indices.
                 var docIDCounts = new Dictionary<int, int>();
 
-                foreach (var kvp in toks)
+                foreach (var kvp in tokensToDocIDsToIndices)
                 {
                     var dict = kvp.Value;
                     foreach (int docID in dict.Keys)
@@ -129,9 +130,8 @@ namespace prirofen
                         docIDCounts.Increment(docID);
                     }
                 }
-                // Count distinct tokens, not Order, because repeated tokens share one entry in
-                // toks.
-                int numUniqueTokens = toks.Count;
+                // Count distinct tokens, not Order, because repeated tokens share one entry.
+                int numUniqueTokens = tokensToDocIDsToIndices.Count;
                 var commonDocIDs = new HashSet<int>(
                                         docIDCounts.Where(
                                             x => x.Value == numUniqueTokens)
@@ -148,7 +148,7 @@ namespace prirofen
                     for (int i = 0; i < Order; i++)
                     {
                         string ngramToken = ngramTokens[i];
-                        var indices = toks[ngramToken][docID];
+                        var indices = tokensToDocIDsToIndices[ngramToken][docID];
                         foreach (int index in indices)
                         {
                             // Subtracting the token's offset aligns a phrase on its start; e.g.
@@ -177,7 +177,7 @@ namespace prirofen
             return result;
         }
 
-        private void Log(string line, int docID, string word, ref Dictionary<string, Dictionary<int, HashSet<int>>> tokensToDocIDsToIndices)
+        private void AddIndices(string line, int docID, string word, ref Dictionary<string, Dictionary<int, HashSet<int>>> tokensToDocIDsToIndices)
         {
             string[] bits = line.Trim().Split(' ');
             // int.Parse throws on any non-numeric piece, including the empty piece left by a
@@ -204,7 +204,7 @@ namespace prirofen
 
         public void Close()
         {
-            foreach (var sr in srs)
+            foreach (var sr in readers)
             {
                 sr.Close();
             }

@@ -27,7 +27,7 @@ namespace prirofen
             this.Close();
         }
 
-        private void FinderOptionsForm_FormClosed(object sender, FormClosedEventArgs e)
+        private void OptionsForm_FormClosed(object sender, FormClosedEventArgs e)
         {
             string error = null;
             // Preferences are saved on every close, including cancelled edits, because changes
@@ -38,7 +38,7 @@ namespace prirofen
                 MessageBox.Show(error);
         }
 
-        private void FinderOptionsForm_Load(object sender, EventArgs e)
+        private void OptionsForm_Load(object sender, EventArgs e)
         {
             UpdateCachedFileSize();
         }

@@ -216,18 +216,18 @@ namespace prirofen
 
             string errorMessage;
 
-            Lexis list1 = Lexis.FromText(txt.Text, corpora, out errorMessage);
+            Lexis lexis = Lexis.FromText(txt.Text, corpora, out errorMessage);
             if (errorMessage != null)
             {
                 txtOutput.Text += "\n" + errorMessage + "\n";
             }
 
             HashSet<string> words = new HashSet<string>(); //stores the actual words themselves independent of any kind of frequency or effect size
-            if (list1 is WordSet ws)
+            if (lexis is WordSet ws)
             {
                 words = ws.Set;
             }
-            else if (list1 is LexList ll)
+            else if (lexis is LexList ll)
             {
                 words = ll.GetWordSet();
                 measureValues = ll.GetMeasures();
@@ -259,7 +259,7 @@ namespace prirofen
             }
 
             wordSets.Add(words);
-            wordSetCounts.Add((from x in words select x).Count());
+            wordSetCounts.Add(words.Count);
 
             measureValueLists.Add(measureValues);
 
@@ -281,13 +281,13 @@ namespace prirofen
             // numWordsInEachSet and measureValueLists.
             listIndex++;
 
-            double a = -1;
+            double proportionAboveCurve = -1;
             if (txt.Tag != null)
             {
                 // Tag, when set, must be a LexList or the cast throws; -1 marks a box without one.
-                a = ((LexList)txt.Tag).ProportionAboveCurve;
+                proportionAboveCurve = ((LexList)txt.Tag).ProportionAboveCurve;
             }
-            proportionsAboveCurve.Add(a);
+            proportionsAboveCurve.Add(proportionAboveCurve);
 
             return true;
         }

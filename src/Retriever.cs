@@ -48,23 +48,23 @@ namespace prirofen
       double[] x = Enumerable.Range(1, y.Length).Select(i => (double)i).ToArray();
 
       // Perform log of x
-      double[] y1 = x.Select(v => Math.Log(v)).ToArray();
+      double[] logX = x.Select(v => Math.Log(v)).ToArray();
 
       // Perform log y and multiply x y pairs
-      double[] x1 = y.Select(v => Math.Log(v)).ToArray();
-      // xy holds the squared log ranks and y2 the products of log rank and log measure, which are
-      // the sums the regression needs.
-      double[] xy = y1.Select(v => v * v).ToArray();
-      double[] y2 = Enumerable.Zip(y1, x1, (a, b) => (a * b)).ToArray();
+      double[] logY = y.Select(v => Math.Log(v)).ToArray();
+      // The squared log ranks and the products of log rank and log measure give the sums the
+      // regression needs.
+      double[] logXSquared = logX.Select(v => v * v).ToArray();
+      double[] logXLogY = Enumerable.Zip(logX, logY, (a, b) => (a * b)).ToArray();
 
       // Perform a regression
       int n = y.Length;
-      double sx = y1.Take(n).Sum(), sy = x1.Take(n).Sum();
+      double sx = logX.Take(n).Sum(), sy = logY.Take(n).Sum();
       // These are least-squares terms: r = (nΣxy − ΣxΣy)/(nΣx² − (Σx)²), and alpha is the
       // intercept on the log-log scale.
-      double slope = n * y2.Take(n).Sum() - sx * sy;
-      double ssxm = n * xy.Take(n).Sum() - sx * sx;
-      double r = slope / ssxm;
+      double ssxym = n * logXLogY.Take(n).Sum() - sx * sy;
+      double ssxm = n * logXSquared.Take(n).Sum() - sx * sx;
+      double r = ssxym / ssxm;
       double alpha = (sy - r * sx) / n;
 
       // compute the derivative
@@ -309,30 +309,22 @@ namespace prirofen
       sortDir = Globals.SortDir.Descending; // nearly all statistics fit this pattern
       error = null; // default value
 
-      bool onWWW = corpus.OnWeb;
-      bool gzipped = corpus.Gzipped;
-
       List<FileLocation> fileLocations = GetLocationsOfRelevantCoocFiles(word, winSize, corpus);
       // Returns null with error set if any file cannot be obtained.
-      bool retrosuccess = ObtainRelevantFiles(ref error, fileLocations, corpus);
-      if (!retrosuccess) return null;
+      bool success = ObtainRelevantFiles(ref error, fileLocations, corpus);
+      if (!success) return null;
 
       // Now the files are downloaded, and we just need to pull the numbers out of them
       // and calculate everything.
 
-      long N = 0;
-
-      SortedDictionary<string, int> freqWordFile = new SortedDictionary<string, int>();
-      SortedDictionary<string, int> extraFreqList = new SortedDictionary<string, int>();
-
-      N = corpus.N;
+      long N = corpus.N;
 
       feedbackForm.Output("Summing & sorting frequencies of all words for this time slice...\r\n", true);
-      freqWordFile = corpus.GetFreqsAsSortedDictionary();
-      extraFreqList = corpus.GetExtraFreqsAsSortedDictionary();
+      SortedDictionary<string, int> freqWordFile = corpus.GetFreqsAsSortedDictionary();
+      SortedDictionary<string, int> extraFreqList = corpus.GetExtraFreqsAsSortedDictionary();
 
       // Turn N into a ratio 
-      double oneOverN = (double)1 / N;
+      double oneOverN = 1.0 / N;
 
       // load the CSVs of cooccurrences
       int[] coocs = new int[Globals.vocab.Length];
@@ -557,7 +549,7 @@ namespace prirofen
         double ybend = UpdateDerivative(top);
         IEnumerable<KeyValuePair<string, Lex>> unfiltered = top.Where(x => x.Value.Measure >= ybend);
         IEnumerable<KeyValuePair<string, Lex>> positives = top.Where(x => x.Value.Cooc > 0);
-        proportionAboveCurve = (double)unfiltered.Count() / (double)positives.Count();
+        proportionAboveCurve = (double)unfiltered.Count() / positives.Count();
         top = unfiltered.ToList();
         y_bend = ybend;
       } else if (ti == Globals.ThreshInterpretation.Rank)
@@ -684,28 +676,22 @@ namespace prirofen
       // Lets pending UI messages run before the download, which then blocks the UI thread until it
       // finishes.
       Application.DoEvents();
-      using (WebClient Client = new WebClient())
+      using (WebClient client = new WebClient())
       {
-        Client.DownloadFile(url, outfile);
+        client.DownloadFile(url, outfile);
       }
     }
 
     private void DownloadCompressedFileFromWWW(string url, string outfile)
     {
-      try
+      using (WebClient client = new WebClient())
       {
-        using (WebClient Client = new WebClient())
-        {
-          Client.Headers[HttpRequestHeader.AcceptEncoding] = "gzip";
-          byte[] gzip = Client.DownloadData(url);
-          byte[] unpacked = Decompress(gzip);
-          // ASCII decoding turns any byte above 127 into '?' in the cached file.
-          string unpackedString = Encoding.ASCII.GetString(unpacked);
-          File.WriteAllText(outfile, unpackedString);
-        }
-      }
-      finally
-      {
+        client.Headers[HttpRequestHeader.AcceptEncoding] = "gzip";
+        byte[] gzip = client.DownloadData(url);
+        byte[] unpacked = Decompress(gzip);
+        // ASCII decoding turns any byte above 127 into '?' in the cached file.
+        string unpackedString = Encoding.ASCII.GetString(unpacked);
+        File.WriteAllText(outfile, unpackedString);
       }
     }
     

@@ -181,7 +181,7 @@ namespace prirofen
             this.cmdSearch.TabIndex = 0;
             this.cmdSearch.Text = "&Search";
             this.cmdSearch.UseVisualStyleBackColor = true;
-            this.cmdSearch.Click += new System.EventHandler(this.cmdSearch_Click_1);
+            this.cmdSearch.Click += new System.EventHandler(this.cmdSearch_Click);
             // 
             // cmdRemoveBoundToken
             // 

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Linq;
-using Environment = System.Environment;
 
 namespace prirofen
 {
@@ -134,7 +133,7 @@ namespace prirofen
             BoundTokenCount--;
         }
 
-        private void cmdSearch_Click_1(object sender, EventArgs e)
+        private void cmdSearch_Click(object sender, EventArgs e)
         {
             Validator validator = new Validator();
             if (!validator.ValidateWindowSize((int)udWindowSize.Value))
