@@ -37,8 +37,7 @@ namespace prirofen
                 {
                     sb.AppendLine(kvp.Key + "\t" + kvp.Value);
                 }
-                var output = sb.ToString();
-                return output;
+                return sb.ToString();
             }
         }
         private Dictionary<string, Supercorpus> superCorpora = new Dictionary<string, Supercorpus>();

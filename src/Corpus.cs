@@ -190,8 +190,7 @@ namespace prirofen
 
         internal virtual string[] GetVocab()
         {
-            string[] result = FrequencyRankedFreqs.Select(x => x.Key).ToArray();
-            return result;
+            return FrequencyRankedFreqs.Select(x => x.Key).ToArray();
         }
 
         internal bool HasBeenSplitIntoContexts()

@@ -26,16 +26,12 @@ namespace prirofen
 
         private static string[] GetAllDownloadDirs()
         {
-            string dir = RelativePath;
-
             // We need to remove the trailing slash from DownloadDirSuffix
-            string[] dirs = Directory.GetDirectories(dir);
+            string[] dirs = Directory.GetDirectories(RelativePath);
             // Directory.GetDirectories returns names without a trailing slash, so the suffix must
             // match without it.
             var suffix = DownloadDirSuffix.TrimEnd(new char[] { '/' });
-            List<string> allDirs = dirs.Where(x => x.EndsWith(suffix)).ToList();
-
-            return allDirs.ToArray();
+            return dirs.Where(x => x.EndsWith(suffix)).ToArray();
         }
 
         public static void DeleteAllDownloadDirs()

@@ -97,8 +97,8 @@ namespace prirofen
             SelectedStartYear = tmpStartYear;
             SelectedEndYear = tmpEndYear;
 
-            int newStartIndex = -1;
-            int newEndIndex = -1;
+            int newStartIndex;
+            int newEndIndex;
             GetCorrespondingIndices(new YearRange(SelectedStartYear, SelectedEndYear), out newStartIndex, out newEndIndex);
             SelectedStartIndex = newStartIndex;
             SelectedEndIndex = newEndIndex;
@@ -128,10 +128,10 @@ namespace prirofen
             SelectedStartYear = tmpStartYear;
             SelectedEndYear = tmpEndYear;
 
-            int idx1 = -1;
-            int idx2 = -1;
-            GetCorrespondingIndices(new YearRange(SelectedStartYear, SelectedEndYear), out idx1, out idx2);
-            if(SelectedStartIndex != idx1 || SelectedEndIndex != idx2) SanityCheck.AssertFailed();
+            int yearStartIndex;
+            int yearEndIndex;
+            GetCorrespondingIndices(new YearRange(SelectedStartYear, SelectedEndYear), out yearStartIndex, out yearEndIndex);
+            if(SelectedStartIndex != yearStartIndex || SelectedEndIndex != yearEndIndex) SanityCheck.AssertFailed();
         }
 
         /// <summary>
@@ -175,8 +175,7 @@ namespace prirofen
                 }
             }
             // Orders keys with the default string comparer, which is culture-sensitive.
-            var output = new SortedDictionary<string, int>(dict);            
-            return output;
+            return new SortedDictionary<string, int>(dict);
         }
 
         internal override SortedDictionary<string, int> GetExtraFreqsAsSortedDictionary()
@@ -196,8 +195,7 @@ namespace prirofen
                     }
                 }
             }
-            var output = new SortedDictionary<string, int>(dict);
-            return output;
+            return new SortedDictionary<string, int>(dict);
         }
     }
 }

@@ -99,11 +99,11 @@ namespace prirofen
             // ignore the order of the ngram counts for now
             Dictionary<string, double> dict2 = vals2.GroupBy(keyItem => keyItem.Key).ToDictionary(group => group.Key, group => group.First().Value);
 
-            string report = "Ratios\r\n*********************\r\n\r\n";
+            string report = "Ratios\r\n" + TokenProfile.HeaderSeparator + "\r\n\r\n";
 
             foreach (var kvp in vals1)
             {
-                if (dict2.ContainsKey(kvp.Key) == true)
+                if (dict2.ContainsKey(kvp.Key))
                 {
                     var val1 = kvp.Value;
                     var val2 = dict2[kvp.Key];
@@ -113,7 +113,7 @@ namespace prirofen
                     report += kvp.Key + ": " + (val2 / val1).ToString("N2") + "x";
 
                     if (val2 >= val1)
-                        report += " (" + ((((val2 / val1)) - 1) * 100).ToString("N0") + "% increase)";
+                        report += " (" + ((val2 / val1 - 1) * 100).ToString("N0") + "% increase)";
                     else if (val2 < val1)
                         report += " (" + ((1 - (val2 / val1)) * 100).ToString("N0") + "% decrease)";
 
@@ -146,9 +146,9 @@ namespace prirofen
 
                 // The separator line itself sets the flag and is then tried against the pattern,
                 // which it never matches.
-                if (line == "*********************") startAdding = true;
+                if (line == TokenProfile.HeaderSeparator) startAdding = true;
 
-                if (startAdding == false)
+                if (!startAdding)
                     continue;
 
                 Match match = re.Match(line);
